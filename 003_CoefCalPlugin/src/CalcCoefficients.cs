@@ -549,7 +549,7 @@ namespace CoefCalPlugin
          }
       }
 
-      bool CalcVanDusen()
+      public bool CalcVanDusen()
       {
 
          bool Result = false;
@@ -566,8 +566,7 @@ namespace CoefCalPlugin
          // Matrix
          for (n1 = 0; n1 < KalNoOfStep; n1++)
          {
-            // Points are skipped by SET_TEMPERATURE, which LoadRealData never fills, while the
-            // data are read from tempdata_container.
+            // SET_TEMPERATURE holds the temperatures of tempdata_container in the same order.
             if (SET_TEMPERATURE[n1] < 0.0)
                continue;  //Run only for temerature above 0.0
 
@@ -608,6 +607,10 @@ namespace CoefCalPlugin
 
          // B0 is the fitted resistance at 0 degC.
          ZeroOhms = B0;
+         CoefResultsdata.CoefCalc_Data.R0 = B0;
+         CoefResultsdata.CoefCalc_Data.A = B1 / B0;
+         CoefResultsdata.CoefCalc_Data.B = B2 / B0;
+         CoefResultsdata.CoefCalc_Data.C = NewC;
 
          Result = true;
          return Result;
@@ -1138,6 +1141,7 @@ namespace CoefCalPlugin
          // it must match the number of readings loaded.
          KalNoOfStep = Readings.Meas_Steps;
          RESISTANCE_VALUES.Sort();
+         SET_TEMPERATURE = tempdata_container.ConvertAll(d => d.Temperature_value);
       }
 
 

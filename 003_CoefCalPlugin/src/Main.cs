@@ -325,8 +325,8 @@ namespace CoefCalPlugin
                 switch(this.Resultobj.CoefType)
                 {
                     case (int)CoefTypeEnum.RTD_ITS90:
-                        // Only the ITS-90 case runs a calculation here; the other cases copy
-                        // whatever values CoefResultsdata already holds.
+                        // ITS-90 and CvD run a fit here; Thermo and DLC copy whatever values
+                        // CoefResultsdata already holds.
                         m_CalcCoefObj.Run_SystemCalcCoefs_ITS90();
 
                         this.Resultobj.Coefs.CoefCalc_Data.rtpw = m_CalcCoefObj.CoefResultsdata.CoefCalc_Data.rtpw;
@@ -345,6 +345,7 @@ namespace CoefCalPlugin
 
                         break;
                     case (int)CoefTypeEnum.RTD_CvD:
+                        m_CalcCoefObj.CalcVanDusen();
 
                         this.Resultobj.Coefs.CoefCalc_Data.R0 = m_CalcCoefObj.CoefResultsdata.CoefCalc_Data.R0;
                         this.Resultobj.Coefs.CoefCalc_Data.A = m_CalcCoefObj.CoefResultsdata.CoefCalc_Data.A;

@@ -196,7 +196,7 @@ namespace Cyrivik.Zalmerio350.Communication
 			// command or throws.
 			if (command != null) {
 				command.TelegramType = isGetCommand ?
-					TelegramCommandType.Get : TelegramCommandType.Set;
+					TelegramCommandType.GetRequest : TelegramCommandType.SetRequest;
                 command.ProtocolVersion = 1;
                 // The pre-increment makes the first request numbered 1. The counter lives per
                 // instance and is never reset.

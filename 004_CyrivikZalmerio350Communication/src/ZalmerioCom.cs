@@ -22,7 +22,7 @@ namespace Cyrivik.Zalmerio350.Communication
         #region Members
 
         private Queue<Package> m_OutQueue = new Queue<Package>();
-        private readonly CESemaphore m_OutQueueCESemaphore = new CESemaphore();
+        private CESemaphore m_OutQueueCESemaphore = new CESemaphore();
         
         private ITransport m_Transport;          // The transport layer used to send/receive telegrams
         private ISerializer m_Serializer;        // The serializer used for converting Telegrams to XML (and reverse)
@@ -30,6 +30,7 @@ namespace Cyrivik.Zalmerio350.Communication
 
         private bool m_RunSender;                // Controls whether the sender should be running
         private bool m_RunReceiver;              // Controls wheter the receiver should be running
+        private int m_Generation;                // Counts the opens; the loops of an earlier open stop
 
         private int m_SequenceNumber;            // The telegram sequence number
         private object m_SequenceNumberSync = new object();
@@ -72,6 +73,9 @@ namespace Cyrivik.Zalmerio350.Communication
             // link returns false.
             if (!m_RunSender && !m_RunReceiver)
             {
+                // Close disposes the semaphore, so each open starts with a new one.
+                m_OutQueueCESemaphore = new CESemaphore();
+                m_Disposed = false;
                 // COM links get 5 retries, so up to 6 open attempts are made 200 ms apart. TCP/IP
                 // gets a single attempt. The count ends at -1 only when every attempt failed.
                 var openRetryAttempts = m_TransportSettings.TransportType == ZalmerioCommunicationSettings.TransportLayerType.COM ? COMOpenRetryAttempts : 0;
@@ -99,8 +103,9 @@ namespace Cyrivik.Zalmerio350.Communication
                 {
                     // Both worker loops must be queued; if either cannot be, Close stops them and
                     // the call returns false.
-                    if (ThreadPool.QueueUserWorkItem(PackageReceiver) &&
-                            ThreadPool.QueueUserWorkItem(PackageSender))
+                    m_Generation++;
+                    if (ThreadPool.QueueUserWorkItem(PackageReceiver, m_Generation) &&
+                            ThreadPool.QueueUserWorkItem(PackageSender, m_Generation))
                     {
 
                         Send(new byte[0], new TelegramHeader());
@@ -235,16 +240,7 @@ namespace Cyrivik.Zalmerio350.Communication
         #region Private methods
         private string GetAssemblyPath()
         {
-            Assembly asmbly = Assembly.GetExecutingAssembly();
-            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-
-            OperatingSystem os = Environment.OSVersion;
-            if (os.Platform != PlatformID.WinCE)
-            {
-                path = path.Replace(@"file:\", "");
-            }
-
-            return path;
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
 
         /// <summary>
@@ -316,7 +312,7 @@ namespace Cyrivik.Zalmerio350.Communication
         // however it should only do so if a connection has been established.
         private void PackageSender(object state)
         {
-            while (m_RunSender)
+            while (m_RunSender && (int)state == m_Generation)
             {
                 // Wait(0) on CESemaphore waits with no timeout rather than polling, so the loop
                 // sleeps until a package is queued. Close wakes it with Wait returning false, and
@@ -405,7 +401,7 @@ namespace Cyrivik.Zalmerio350.Communication
             if (!m_Transport.WaitForConnection())
                 return;
 
-            while (m_RunReceiver)
+            while (m_RunReceiver && (int)state == m_Generation)
             {
                 try
                 {
@@ -504,7 +500,7 @@ namespace Cyrivik.Zalmerio350.Communication
                 }
                 catch (System.Net.Sockets.SocketException e)
                 {
-                    HandleReceiverException(e);
+                    HandleReceiverException(e, (int)state);
                 }
                 catch (TimeoutException)
                 {
@@ -514,15 +510,15 @@ namespace Cyrivik.Zalmerio350.Communication
                 }
                 catch (IOException e)
                 {
-                    HandleReceiverException(e);
+                    HandleReceiverException(e, (int)state);
                 }
                 catch (ObjectDisposedException e)
                 {
-                    HandleReceiverException(e);
+                    HandleReceiverException(e, (int)state);
                 }
                 catch (InvalidOperationException e)
                 {
-                    HandleReceiverException(e);
+                    HandleReceiverException(e, (int)state);
                 }
                 catch (Exception ex)
                 {
@@ -535,7 +531,7 @@ namespace Cyrivik.Zalmerio350.Communication
                     }
                     else
                     {
-                        HandleReceiverException(ex);
+                        HandleReceiverException(ex, (int)state);
                     }
                 }
             }
@@ -563,10 +559,10 @@ namespace Cyrivik.Zalmerio350.Communication
         /// <summary>
         /// Reopens the link while the receiver runs: close, open, then block until connected.
         /// </summary>
-        private void HandleReceiverException(Exception e)
+        private void HandleReceiverException(Exception e, int generation)
         {
             Tracer.WriteLine("Receiver : Receiver thread threw an exception. " + e.Message);
-            if (m_RunReceiver && m_Transport != null)
+            if (m_RunReceiver && m_Transport != null && generation == m_Generation)
             {
                 m_Transport.Close();
                 m_Transport.Open();
@@ -597,7 +593,7 @@ namespace Cyrivik.Zalmerio350.Communication
 
         private bool m_Disposed;
         /// <summary>
-        /// After the first call, further calls return at once. The finalizer also comes through
+        /// After the first call, further calls return at once until the next Open. The finalizer also comes through
         /// here and uses the close that does not trace.
         /// </summary>
         public void Dispose()

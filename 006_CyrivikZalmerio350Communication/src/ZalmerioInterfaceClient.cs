@@ -58,19 +58,19 @@ namespace Cyrivik.Zalmerio350.Communication
     {
         switch (Tunit)
         {
-            case 0:{return TemperatureUnitType.C;}
-            case 1:{return TemperatureUnitType.F;}
-            case 2:{return TemperatureUnitType.K;}
-            default:{return TemperatureUnitType.C;}
+            case 0:{return TemperatureUnitType.Celsius;}
+            case 1:{return TemperatureUnitType.Fahrenheit;}
+            case 2:{return TemperatureUnitType.Kelvin;}
+            default:{return TemperatureUnitType.Celsius;}
         }
     }
     int TempUnitFromXTC(TemperatureUnitType Tunit)
     {
       switch (Tunit)
       {
-          case TemperatureUnitType.C: { return 0; }
-          case TemperatureUnitType.K: { return 2; }
-          case TemperatureUnitType.F: { return 1; }
+          case TemperatureUnitType.Celsius: { return 0; }
+          case TemperatureUnitType.Kelvin: { return 2; }
+          case TemperatureUnitType.Fahrenheit: { return 1; }
           // Any other unit type is reported as Celsius, code 0.
           default: { return 0; }
       }
@@ -1571,7 +1571,7 @@ public  bool DeleteWorkOrderResults_36( Guid WoId, int Indx)
         case 0:
         case 1:
             {
-                Port.Input.InputType = Cyrivik.Zalmerio350.Communication.JCDAO.InputType.SIB_Volt;
+                Port.Input.InputType = Cyrivik.Zalmerio350.Communication.JCDAO.InputType.DUT_U;
                 SibVoltagePort = m_JalmeTro.SensorManager.SibVoltagePort;
                 SibVoltagePort.Conversion.LowTemp = Temperature.FromCelsius(ConvData.InputMinTemp);
                 SibVoltagePort.Conversion.HighTemp = Temperature.FromCelsius(ConvData.InputMaxTemp);
@@ -1583,7 +1583,7 @@ public  bool DeleteWorkOrderResults_36( Guid WoId, int Indx)
 
         case 2:
             {
-                Port.Input.InputType = Cyrivik.Zalmerio350.Communication.JCDAO.InputType.SIB_mA;
+                Port.Input.InputType = Cyrivik.Zalmerio350.Communication.JCDAO.InputType.DUT_I;
                 SibCurrPort = m_JalmeTro.SensorManager.SibCurrentPort;
                 SibCurrPort.Conversion.LowTemp = Temperature.FromCelsius(ConvData.InputMinTemp);
                 SibCurrPort.Conversion.HighTemp =Temperature.FromCelsius(ConvData.InputMaxTemp);
@@ -1645,47 +1645,47 @@ public bool WriteCJ_53(TColdJunction CJData)
 
       switch(Typ)
       {
-          case(InputType.SIB_TC):
+          case(InputType.DUT_TC):
                  {
-                   obj.InputTyp = (int)InputType.SIB_TC;
+                   obj.InputTyp = (int)InputType.DUT_TC;
                    obj.CJMode = (int)m_JalmeTro.SensorManager.SibTCPort.ColdJunction.Mode;
                    obj.CJComp = m_JalmeTro.SensorManager.SibTCPort.ColdJunction.ManualTemp.Celsius;
                    obj.InputName = m_JalmeTro.SensorManager.SibTCPort.SensorType;
                    break;
                  }
 
-          case(InputType.SIB_RTD2W):
+          case(InputType.DUT_RTD_400):
                  {
-                   obj.InputTyp = (int)InputType.SIB_RTD2W;
+                   obj.InputTyp = (int)InputType.DUT_RTD_400;
                    obj.Wires = m_JalmeTro.SensorManager.SibRTDPort.Config.Wires;
                    obj.InputName = m_JalmeTro.SensorManager.SibRTDPort.SensorType;
                    break;
                  }
 
-          case(InputType.SIB_RTD4W):
+          case(InputType.DUT_RTD_4000):
                  {
-                   obj.InputTyp = (int)InputType.SIB_RTD4W;
+                   obj.InputTyp = (int)InputType.DUT_RTD_4000;
                    obj.Wires = m_JalmeTro.SensorManager.SibRTDPort.Config.Wires;
                    obj.InputName = m_JalmeTro.SensorManager.SibRTDPort.SensorType;
                    break;
                  }
 
-           case(InputType.SIB_mA):
+           case(InputType.DUT_I):
                  {
-                   obj.InputTyp = (int)InputType.SIB_mA;
+                   obj.InputTyp = (int)InputType.DUT_I;
                    obj.InputName = "mA";
                    break;
                  }
-           case(InputType.SIB_Volt):
+           case(InputType.DUT_U):
                  {
-                   obj.InputTyp = (int)InputType.SIB_Volt;
+                   obj.InputTyp = (int)InputType.DUT_U;
                    obj.InputName = "Volt"; //Internal format-show in GUI
                    break;
                  }
 
-            case(InputType.None):
+            case(InputType.DUMMY):
                  {
-                   obj.InputTyp = (int)InputType.None;
+                   obj.InputTyp = (int)InputType.DUMMY;
                    break;
                  }
 
@@ -1712,7 +1712,7 @@ public bool WriteCJ_53(TColdJunction CJData)
         {
             // The codes used here (0 none, 1 and 2 RTD, 5 TC, 6 volt, 7 mA) must match the
             // InputType values that ReadSutConfiguration_54 returns as ints.
-            case(0): //InputType.None:
+            case(0): //InputType.DUMMY:
                 {
                   Typ = SensorType.None;
                   break;
@@ -1724,30 +1724,30 @@ public bool WriteCJ_53(TColdJunction CJData)
                    RtdPort.SensorType = obj.InputName;
                    RtdPort.Config.Wires = obj.Wires;
                    m_JalmeTro.SensorManager.SibRTDPort = RtdPort;
-                   Typ = SensorType.Rtd; //Rtd;
+                   Typ = SensorType.RTD; //Rtd;
                    break;
                 }
 
-            case(2): //InputType.SIB_RTD4W:
+            case(2): //InputType.DUT_RTD_4000:
                 {
                    PortSibRTDInfo RtdPort = m_JalmeTro.SensorManager.SibRTDPort;
                    RtdPort.SensorType = obj.InputName;
                    RtdPort.Config.Wires = obj.Wires;
                    m_JalmeTro.SensorManager.SibRTDPort = RtdPort;
-                   Typ = SensorType.Rtd; //Rtd;
+                   Typ = SensorType.RTD; //Rtd;
                    break;
                 }
 
-            case(7): // InputType.SIB_mA:
+            case(7): // InputType.DUT_I:
                 {
                    PortSibCurrentInfo CurPort = m_JalmeTro.SensorManager.SibCurrentPort;
                    // The current and voltage ports are written back as read, with no changes. Only
                    // the port type assignment below changes for these inputs.
                    m_JalmeTro.SensorManager.SibCurrentPort = CurPort;
-                   Typ = SensorType.Current; //Current;
+                   Typ = SensorType.Ampere; //Current;
                    break;
                 }
-            case(6): //InputType.SIB_Volt:
+            case(6): //InputType.DUT_U:
                 {
                    PortSibVoltageInfo VoltPort = m_JalmeTro.SensorManager.SibVoltagePort;
                    m_JalmeTro.SensorManager.SibVoltagePort = VoltPort;
@@ -1755,10 +1755,10 @@ public bool WriteCJ_53(TColdJunction CJData)
                    break;
                 }
 
-            case(5): //InputType.SIB_TC:
+            case(5): //InputType.DUT_TC:
                 {
                    PortSibTCInfo TCPort = m_JalmeTro.SensorManager.SibTCPort;
-                   Typ = SensorType.ThermoCouple; //TemperatureTyp;
+                   Typ = SensorType.TC; //TemperatureTyp;
                    TCPort.SensorType = obj.InputName;
                    TCPort.ColdJunction.Mode = (ColdJunctionCompensationInfo.CompensationMode)obj.CJMode;
                    TCPort.ColdJunction.ManualTemp = Temperature.FromCelsius(obj.CJComp);
@@ -1899,7 +1899,7 @@ public bool WriteCJ_53(TColdJunction CJData)
                       SensorTemplateTc RTC = XDif.Sensor as SensorTemplateTc;
                       if(RTC!= null)
                       {
-                        RTC.CJSource = SensorTemplateTc.CJSourceEnum.External;
+                        RTC.CJSource = SensorTemplateTc.CJSourceEnum.Compensated;
                         RTC.RtdCoefR0 = 100.0f;
                         RTC.RtdCoefA = 0.0f;
                         RTC.RtdCoefB = 0.0f;
@@ -2235,7 +2235,7 @@ public bool WriteCJ_53(TColdJunction CJData)
                   {XDif.Sens_CJ_ONOFF = 1;
                   }else
                   {
-                    if(TC.CJSource == SensorTemplateTc.CJSourceEnum.BD1647) XDif.Sens_CJ_ONOFF = 0;
+                    if(TC.CJSource == SensorTemplateTc.CJSourceEnum.CjcRequired) XDif.Sens_CJ_ONOFF = 0;
                       else XDif.Sens_CJ_ONOFF = 2; //External
                    }
                  XDif.CJC_Cvd_R0 = TC.RtdCoefR0;
@@ -2313,19 +2313,19 @@ public bool WriteCJ_53(TColdJunction CJData)
                    {
                     case(0):
                           {
-                            TC.CJSource= SensorTemplateTc.CJSourceEnum.BD1647;
+                            TC.CJSource= SensorTemplateTc.CJSourceEnum.CjcRequired;
                             TC.BuildInRtdForCjc =false;
                             break;
                            }
                     case(1):
                           {
-                            TC.CJSource= SensorTemplateTc.CJSourceEnum.BD1647;
+                            TC.CJSource= SensorTemplateTc.CJSourceEnum.CjcRequired;
                             TC.BuildInRtdForCjc =true;
                             break;
                           }
                      case(2):
                           {
-                             TC.CJSource= SensorTemplateTc.CJSourceEnum.External;
+                             TC.CJSource= SensorTemplateTc.CJSourceEnum.Compensated;
                              TC.BuildInRtdForCjc =false;
                              break;
                            }

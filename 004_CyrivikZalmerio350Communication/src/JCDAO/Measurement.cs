@@ -1,4 +1,3 @@
-using Cyrivik.Zalmerio350.Utilities;
 using System;
 using System.Xml.Serialization;
 

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using Cyrivik.Zalmerio350.Communication;
-using Cyrivik.Zalmerio350.Communication.JCComAPI;
 
 namespace Cyrivik.Zalmerio350.Communication.JCDAO
 {
@@ -97,7 +96,7 @@ namespace Cyrivik.Zalmerio350.Communication.JCDAO
             return result;
         }
 
-        public double ToValue(TemperatureUnitType unit)
+        public double ToValue(TemperatureUnitType unit = TemperatureUnitType.Kelvin)
         {
             switch (unit)
             {

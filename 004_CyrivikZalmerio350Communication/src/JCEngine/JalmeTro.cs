@@ -317,10 +317,13 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine {
 				return;
 			}
 			// A reply whose sequence number has no waiting handle (for example after a timeout)
-			// makes the indexer throw inside this callback.
+			// is dropped.
 			lock (m_EventList) {
+				AutoResetEvent waiting;
+				if (!m_EventList.TryGetValue(e.Data.ReplySequenceNumber, out waiting))
+					return;
 				m_TelegramList[e.Data.ReplySequenceNumber] = e.Data;
-				m_EventList[e.Data.ReplySequenceNumber].Set();
+				waiting.Set();
 			}
 		}
 
@@ -364,11 +367,11 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine {
 		// IDisposable interface
 		//----------------------------------------------------------------
 		public void Dispose() {
-			// Repeat calls do nothing; the underlying connection is disposed once.
+			// The connection is disposed on every call, as an Open after a Dispose opens it again.
+			if (m_ZalmerioCom != null) {
+				m_ZalmerioCom.Dispose();
+			}
 			if (false == m_Disposed) {
-				if (m_ZalmerioCom != null) {
-					m_ZalmerioCom.Dispose();
-				}
 				GC.SuppressFinalize(this);
 				m_Disposed = true;
 			}

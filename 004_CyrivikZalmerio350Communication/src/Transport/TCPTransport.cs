@@ -30,9 +30,10 @@ namespace Cyrivik.Zalmerio350.Communication.Transport
         private bool m_Connected;
         private object m_Lock = new object();
         /// <summary>
-        /// Signalled when a connection exists and also by Close, so a waiter wakes on either.
+        /// Signalled when a connection exists and also by Close, so every waiter (receiver and
+        /// sender) wakes on either; Open clears it.
         /// </summary>
-        private AutoResetEvent mConnectionEstablished = new AutoResetEvent(false);
+        private ManualResetEvent mConnectionEstablished = new ManualResetEvent(false);
 
         public TCPTransport(ConnectionType connection, string ip, int port)
         {
@@ -204,6 +205,9 @@ namespace Cyrivik.Zalmerio350.Communication.Transport
 
                     if (m_TcpClient != null)
                     {
+                        // Shutdown ends the stream at once for the peer, even while the
+                        // receiver still blocks in a read of it.
+                        try { m_TcpClient.Client.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                         m_TcpClient.Close();
                         m_TcpClient = null;
                     }

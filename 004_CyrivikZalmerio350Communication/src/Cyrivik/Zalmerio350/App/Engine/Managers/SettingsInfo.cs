@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Cyrivik.Zalmerio350.Communication.DeviceCommunicationDescription;
 using Cyrivik.Zalmerio350.Communication.JCDAO;
 
 

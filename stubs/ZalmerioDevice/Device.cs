@@ -1,0 +1,133 @@
+// Stand-in for the telegram calibrator: keeps the value of each telegram class as its state,
+// answers a get-request with the stored value, stores a set-request's value and carries out the
+// calls. Not the real device.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+using Cyrivik.Zalmerio350.Communication;
+using Cyrivik.Zalmerio350.Communication.JCDAO;
+using Cyrivik.Zalmerio350.Communication.Telegrams;
+using Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.AccessManager;
+using Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.CalibratorManager;
+using Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.SensorManager;
+using Cyrivik.Zalmerio350.Communication.Utilities;
+
+namespace ZalmerioDevice
+{
+    public class Device
+    {
+        private readonly ZalmerioCom m_Com = new ZalmerioCom();
+        private readonly Dictionary<Type, Telegram> m_State = Factory.State().ToDictionary(t => t.GetType());
+        private readonly Dictionary<Type, XmlSerializer> m_Serializers = new Dictionary<Type, XmlSerializer>();
+
+        public bool Start(int port)
+        {
+            m_Com.SetupTransportLayer(new ZalmerioCommunicationSettings
+            {
+                TransportType = ZalmerioCommunicationSettings.TransportLayerType.TCPIP,
+                IPSettings = new TCPIPSettingsType { IP = "127.0.0.1", Port = port, TCPIPType = TCPIPSettingsType.TCPIPEndType.Server }
+            });
+            m_Com.OnTelegramReceived += OnTelegramReceived;
+            return m_Com.Open();
+        }
+
+        private void OnTelegramReceived(object sender, TelegramEventArg e)
+        {
+            Telegram reply;
+            var events = new List<Telegram>();
+            lock (m_State)
+                reply = Answer(e.Data, events);
+            if (reply == null)
+                return;
+            reply.ReplySequenceNumber = e.SequenceNumber;
+            m_Com.SendTelegram(reply);
+            foreach (Telegram telegram in events)
+            {
+                telegram.TelegramType = TelegramCommandType.Event;
+                m_Com.SendTelegram(telegram);
+            }
+        }
+
+        private Telegram Answer(Telegram request, List<Telegram> events)
+        {
+            switch (request.TelegramType)
+            {
+                case TelegramCommandType.GetRequest:
+                    Telegram stored = Get(request.GetType());
+                    if (stored == null)
+                        return Failed(request, "The calibrator holds no " + request.GetType().Name);
+                    stored.TelegramType = TelegramCommandType.GetResponse;
+                    return stored;
+                case TelegramCommandType.SetRequest:
+                    Set(request);
+                    if (request is SETTemperature)
+                        events.Add(new SETTemperatureChanged());
+                    request.TelegramType = TelegramCommandType.SetResponse;
+                    return request;
+                case TelegramCommandType.CallRequest:
+                    Telegram answer = Call(request, events);
+                    answer.TelegramType = TelegramCommandType.CallResponse;
+                    return answer;
+                default:
+                    return null;
+            }
+        }
+
+        private Telegram Call(Telegram request, List<Telegram> events)
+        {
+            if (request is LogOn || request is LogOff)
+            {
+                bool on = request is LogOn;
+                Set(new IsLoggedOn { Value = on });
+                Set(new Mode { Value = on ? RemoteModeType.Remote : RemoteModeType.Local });
+                var mode = (CalibratorMode)Get(typeof(CalibratorMode));
+                mode.Value.CalibratorRemoteState = on ? CalibratorRemoteStateType.RemoteConnected : CalibratorRemoteStateType.LocalConnected;
+                Set(mode);
+                events.Add(new RemoteStatusChanged());
+            }
+            return request;
+        }
+
+        private static Telegram Failed(Telegram request, string message)
+        {
+            var reply = (Telegram)Activator.CreateInstance(request.GetType());
+            reply.TelegramType = request.TelegramType + 1;
+            reply.Error = new CalibratorErrorInfo { CaughtException = new CalibratorException { ExceptionType = "NotSupportedException", Message = message } };
+            return reply;
+        }
+
+        /// <summary>A copy of the stored telegram of that class, or null; live readings follow the set temperature.</summary>
+        private Telegram Get(Type type)
+        {
+            Telegram stored;
+            if (!m_State.TryGetValue(type, out stored))
+                return null;
+            Telegram copy = Copy(stored);
+            var live = copy as LiveSensors;
+            if (live != null)
+                Factory.FollowSetTemperature(live.Value, ((SETTemperature)m_State[typeof(SETTemperature)]).Value);
+            return copy;
+        }
+
+        private void Set(Telegram telegram)
+        {
+            m_State[telegram.GetType()] = Copy(telegram);
+        }
+
+        private Telegram Copy(Telegram telegram)
+        {
+            Type type = telegram.GetType();
+            XmlSerializer serializer;
+            if (!m_Serializers.TryGetValue(type, out serializer))
+                m_Serializers[type] = serializer = new XmlSerializer(type);
+            using (var stream = new MemoryStream())
+            {
+                serializer.Serialize(stream, telegram);
+                stream.Position = 0;
+                return (Telegram)serializer.Deserialize(stream);
+            }
+        }
+    }
+}

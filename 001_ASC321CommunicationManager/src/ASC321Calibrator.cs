@@ -200,12 +200,13 @@ namespace ASC321CommunicationManager
         /// <returns></returns>
         public int Get_Free_Slots(ref TASCFreeSlots slotsStatus)
         {            
-            // The ref argument is not written. Results go to the static FreeSlotsStatus and to
+            // Results go to the ref argument, the static FreeSlotsStatus and to
             // XmlWorkordersFree_ASC.xml.
             int iRetVal = FreeSlots();
             if (iRetVal == 0)
             {
                 WriteFreeSlotWorkorder();
+                slotsStatus = FreeSlotsStatus;
             }
 
             return iRetVal;
@@ -238,8 +239,10 @@ namespace ASC321CommunicationManager
                         FillWorkorderDataList();
                     }
                     // Values are merged into the existing table. Fields absent from the XML keep
-                    // whatever an earlier download or upload left there.
-                    ReadDownloadWorkorder();
+                    // whatever an earlier download or upload left there. Without a readable file
+                    // nothing is sent.
+                    if (!ReadDownloadWorkorder())
+                        return -1;
                     // Only the first 81 fields (sequences 1–81) are sent on download. Result
                     // sequences are upload-only.
                     ConstructDownloadWorkorder(iAvailPos);
@@ -317,6 +320,15 @@ namespace ASC321CommunicationManager
         }
 
         /// <summary>
+        /// Reads what the port holds, or "" when it holds nothing: Mono's ReadExisting waits for
+        /// ReadTimeout and throws on an empty buffer.
+        /// </summary>
+        static string ReadAvailable()
+        {
+            return _SerialPort.BytesToRead > 0 ? _SerialPort.ReadExisting() : "";
+        }
+
+        /// <summary>
         /// Waits for Result
         /// </summary>         
         /// <returns></returns>
@@ -332,7 +344,7 @@ namespace ASC321CommunicationManager
                 Thread.Sleep(100);
 
                 // Check for data
-                sData += _SerialPort.ReadExisting();
+                sData += ReadAvailable();
 
                 // If Data is present jump to see if the rest of the data is available
                 if (sData.Contains("\r") == true)
@@ -414,10 +426,10 @@ namespace ASC321CommunicationManager
                 }
 
                 // The XML file is only written when every field arrived valid. Any error or retry
-                // leaves the previous upload file untouched.
-                if (iErrorCode == 0)
+                // leaves the previous upload file untouched; a failed write returns -1.
+                if (iErrorCode == 0 && !WriteWorkorderUploadData(iWorkorderPosition))
                 {
-                    WriteWorkorderUploadData(iWorkorderPosition);
+                    iErrorCode = -1;
                 }
             }
             catch (Exception ex)
@@ -574,7 +586,7 @@ namespace ASC321CommunicationManager
                 _SerialPort.StopBits = StopBits.One;
                 _SerialPort.Parity = Parity.None;
                 // XOn/XOff flow control is used on a 9600 8N1 line. Read and write timeouts only
-                // affect blocking calls; ReadExisting does not wait.
+                // affect blocking calls; ReadAvailable reads only what has arrived.
                 _SerialPort.Handshake = Handshake.XOnXOff;
                 _SerialPort.ReadTimeout = 2000;
                 _SerialPort.WriteTimeout = 1000;
@@ -600,7 +612,7 @@ namespace ASC321CommunicationManager
             LogManager.Instance.WriteLog("Type: " + _CurrentTelegram.ToString());            
             int iRetVal = -1;
             // Up to 3 attempts, and only a reply timeout (100) consumes one. Each attempt resends
-            // the whole _Command list.
+            // the whole _Command list; a device error code or -1 ends the loop.
             int iRetries = Convert.ToInt32(3);
             do
             {
@@ -616,6 +628,10 @@ namespace ASC321CommunicationManager
                     {
                         iRetVal = -1;
                         iRetries -= 1;
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
                 else
@@ -667,7 +683,7 @@ namespace ASC321CommunicationManager
                 Thread.Sleep(100);
 
                 // Check for data
-                sData += _SerialPort.ReadExisting();
+                sData += ReadAvailable();
 
                 // If Data is present jump to see if the rest of the data is available
                 if (sData.Contains(">") == true)
@@ -738,7 +754,7 @@ namespace ASC321CommunicationManager
                 {
                     // Wait for some time to read the data
                     Thread.Sleep(1000);
-                    string readLine = _SerialPort.ReadExisting();
+                    string readLine = ReadAvailable();
                     LogManager.Instance.WriteLog("Rcv: " + readLine);
                     if (readLine == "")
                     {
@@ -962,8 +978,8 @@ namespace ASC321CommunicationManager
                 // fetched.
                 xDoc.XmlResolver = null;
                 xDoc.Load(sXmlPath);
-                // Returns false even on success. The return value carries no meaning.
                 ParseXML(xDoc.SelectSingleNode("/AscWorkorder"), 0);
+                bRetVal = true;
             }
             catch (Exception ex)
             {

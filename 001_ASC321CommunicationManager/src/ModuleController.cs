@@ -1,0 +1,9 @@
+using RemObjects.Hydra;
+
+namespace ASC321CommunicationManager
+{
+    [ModuleController]
+    public class TheModuleController : ModuleController
+    {
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Xml;
+using ASC321CommunicationManager;
+using Xunit;
+
+namespace Calibrators.Tests
+{
+    /// <summary>A pseudo-terminal pair made by socat, with the ASC321 stand-in on one end.</summary>
+    public sealed class Asc321DeviceFixture : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "asc321-" + Guid.NewGuid().ToString("N"));
+        private readonly Process m_Socat;
+        private readonly StandIn m_Device;
+
+        public Asc321DeviceFixture()
+        {
+            Directory.CreateDirectory(Dir);
+            m_Socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0}/host pty,raw,echo=0,link={0}/device", Dir)) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(HostPort) && File.Exists(Dir + "/device")); i++)
+                Thread.Sleep(50);
+            m_Device = new StandIn("Asc321Device.exe", Dir + "/device");
+        }
+
+        public string HostPort
+        {
+            get { return Dir + "/host"; }
+        }
+
+        public void Dispose()
+        {
+            m_Device.Dispose();
+            m_Socat.Kill();
+            m_Socat.WaitForExit();
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    /// <summary>001's plug-in as the host calls it, against the ASC321 stand-in on a pty.</summary>
+    public class Asc321PluginTests : IClassFixture<Asc321DeviceFixture>, IDisposable
+    {
+        private readonly string m_Dir = TestDir.Create();
+        private readonly IASC321Interface m_Plugin = new ASC321Calibrator();
+
+        public Asc321PluginTests(Asc321DeviceFixture device)
+        {
+            Assert.True(m_Plugin.SetComPort(device.HostPort));
+            m_Plugin.SetXmlDirectory(m_Dir);
+            Assert.Equal(0, m_Plugin.Erase_WorkOrders());
+        }
+
+        public void Dispose()
+        {
+            m_Plugin.Close();
+            m_Plugin.Dispose();
+            TestDir.Leave(m_Dir);
+        }
+
+        private void WriteDownloadFile(string ident)
+        {
+            File.WriteAllText(Path.Combine(m_Dir, "XmlWorkorderDownLoad_ASC.xml"),
+                "<AscWorkorder><GeneralInfo><Ident Seq=\"1\" Val=\"" + ident + "\"/><Operator Seq=\"4\" Val=\"J Smith\"/></GeneralInfo>" +
+                "<Output><OutputUnitType Seq=\"19\" Val=\"mA\"/></Output>" +
+                "<Ranges><InputLow Seq=\"25\" Val=\"0\"/><InputHigh Seq=\"26\" Val=\"100\"/><OutputLow Seq=\"27\" Val=\"4\"/><OutputHigh Seq=\"28\" Val=\"20\"/></Ranges>" +
+                "<AscProcedureInfo><StepsCount Seq=\"33\" Val=\"2\"/><AscSteps><AscStep Seq=\"34\" Val=\"0\"/><AscStep Seq=\"35\" Val=\"100\"/></AscSteps></AscProcedureInfo></AscWorkorder>");
+        }
+
+        private XmlDocument Load(string name)
+        {
+            var doc = new XmlDocument();
+            doc.Load(Path.Combine(m_Dir, name));
+            return doc;
+        }
+
+        [Fact]
+        public void RemoteAndLocalAreSent()
+        {
+            Assert.True(m_Plugin.Remote(true));
+            Assert.True(m_Plugin.Remote(false));
+        }
+
+        [Fact]
+        public void FreeSlotsFillTheStructAndTheFile()
+        {
+            var slots = new TASCFreeSlots();
+            Assert.Equal(0, m_Plugin.Get_Free_Slots(ref slots));
+            Assert.Equal(10, slots.SlotsFree);
+            Assert.Equal(1, slots.FirstFree);
+            Assert.Equal("10", Load("XmlWorkordersFree_ASC.xml").SelectSingleNode("//AvailableSlots").InnerText);
+        }
+
+        [Fact]
+        public void DownloadedOrdersAreListedAndErased()
+        {
+            WriteDownloadFile("TT-101");
+            Assert.Equal(0, m_Plugin.Download_Workorder());
+            WriteDownloadFile("TT-102");
+            Assert.Equal(0, m_Plugin.Download_Workorder());
+            Assert.Equal(2, m_Plugin.List_WorkOrders());
+            XmlNode second = Load("XmlWorkordersList_ASC.xml").SelectNodes("//ASCWOInfoWorkOrderInfo")[1];
+            Assert.Equal("2", second.Attributes["Slot"].Value);
+            Assert.Equal("TT-102", second.Attributes["ID"].Value);
+            Assert.Equal(0, m_Plugin.Erase_Single_WO("TT-101"));
+            Assert.Equal(1, m_Plugin.List_WorkOrders());
+            Assert.Equal(0, m_Plugin.Erase_WorkOrders());
+            Assert.Equal(0, m_Plugin.List_WorkOrders());
+        }
+
+        [Fact]
+        public void UploadWritesSetupAndResults()
+        {
+            WriteDownloadFile("TT-201");
+            Assert.Equal(0, m_Plugin.Download_Workorder());
+            Assert.Equal(0, m_Plugin.Upload_Workorder(1));
+            XmlDocument upload = Load("XmlWorkorderUpLoad_ASC.xml");
+            Assert.Equal("TT-201", upload.SelectSingleNode("//Ident").Attributes["Val"].Value);
+            XmlNode asFound = upload.SelectSingleNode("//AsFound/DeviceRead/AscReadStep[@Seq='172']");
+            Assert.Equal("20.016", asFound.Attributes["Val"].Value);
+            Assert.Equal("mA", asFound.Attributes["Res"].Value);
+            Assert.Equal("20.000", upload.SelectSingleNode("//AsLeft/DeviceRead/AscReadStep[@Seq='220']").Attributes["Val"].Value);
+
+            // an upload whose file cannot be written fails
+            m_Plugin.SetXmlDirectory(Path.Combine(m_Dir, "missing"));
+            Assert.Equal(-1, m_Plugin.Upload_Workorder(1));
+        }
+
+        [Fact]
+        public void ErasingAnUnknownOrderGivesTheDeviceError()
+        {
+            Assert.Equal(11, m_Plugin.Erase_Single_WO("NO-SUCH"));
+        }
+
+        [Fact]
+        public void DownloadWithoutAFileSendsNothing()
+        {
+            Assert.Equal(-1, m_Plugin.Download_Workorder());
+            Assert.Equal(0, m_Plugin.List_WorkOrders());
+        }
+    }
+}

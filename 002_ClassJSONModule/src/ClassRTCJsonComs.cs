@@ -47,6 +47,10 @@ namespace ClassJSONModule
 
         private bool m_Disposed;
         /// <summary>
+        /// Milliseconds a read of a reply may wait before it fails.
+        /// </summary>
+        public int ReadTimeOut { get; set; } = Timeout.Infinite;
+        /// <summary>
         /// m_ZalmerioComObj exists only after Logon, and Logon replaces it. Call this after each
         /// Logon, not before.
         /// </summary>
@@ -589,14 +593,12 @@ namespace ClassJSONModule
         /// <returns></returns>
         public returnCodes LogOff()
         {
-            // Without a valid transport, log-off is a no-op success. This includes the case after
-            // Open_TransportLayer fails.
-            if (!TransportLayerValid)
+            // Without a valid transport or a prior Logon, log-off is a no-op success. This
+            // includes the case after Open_TransportLayer fails.
+            if (!TransportLayerValid || m_ZalmerioComObj == null)
                 return returnCodes.eSuccess;
             byte[] sendData;
             byte[] recieveData = new byte[30];
-            // LogOffTelegram dereferences m_ZalmerioComObj, so with a valid transport LogOff needs
-            // a prior Logon.
             sendData = m_ZalmerioComObj.LogOffTelegram();
             int iRetries = 3;
             while (iRetries > 0)
@@ -1000,8 +1002,8 @@ namespace ClassJSONModule
                 return false;
             }
 
-            if (m_OutQueueCESemaphore == null)
-                m_OutQueueCESemaphore = new CESemaphore();
+            // A close disposes the semaphore, so each open starts with a new one.
+            m_OutQueueCESemaphore = new CESemaphore();
 
             Tracer.WriteLine("JSON Open called (m_RunSender=" + m_RunSender + ", m_RunReceiver=" + m_RunReceiver + ")");
             // Opening happens only while both loops are stopped. Calling again while they run
@@ -1030,12 +1032,13 @@ namespace ClassJSONModule
                     Tracer.WriteLine("JSON Open failed. Retrying " + retries);
                     Close();
                 }
-                // Both worker threads are queued only after a successful Open. If either queueing
-                // fails, the method returns false.
+                // The sender thread is queued only after a successful Open; the replies are read by
+                // the callers themselves, within ReadTimeOut. If queueing fails, the method
+                // returns false.
                 if (retries >= 0
-                && ThreadPool.QueueUserWorkItem(new WaitCallback(PackageReceiver))
                 && ThreadPool.QueueUserWorkItem(new WaitCallback(PackageSender)))
                 {
+                    m_Transport.TransportStream.ReadTimeout = ReadTimeOut;
                     Send(new byte[0]);
                     Tracer.WriteLine("JSON Open returns true");
                     return true;

@@ -10,7 +10,7 @@ namespace ClassJSONModule
 	/// <summary>
 	///      Parses JSON replies and handles all receiving data from a connected calibrator
 	/// </summary>
-	internal class JSON_Calibrator : ZalmerioCalibrator
+	internal partial class JSON_Calibrator : ZalmerioCalibrator
 	{
 		/// <summary>
 		///      Parses the incoming JSON telegram and formats the correct reply

@@ -8,7 +8,7 @@ namespace ClassJSONModule
     /// <summary>
     /// This class implements the telegram format interface for JSON telegram communication
     /// </summary>
-    internal class JSON_Calibrator : ZalmerioCalibrator
+    internal partial class JSON_Calibrator : ZalmerioCalibrator
     {
         #region ITelegramReplyFormatter Members
 

@@ -1063,7 +1063,7 @@ namespace ClassJSONModule
                             JSSXRT.Coefficients.C2LR = float.TryParse(data[33], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
                             JSSXRT.Coefficients.C3LR = float.TryParse(data[34], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
                             JSSXRT.Coefficients.C4LR = float.TryParse(data[35], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
-                            JSSXRT.Coefficients.C4LR = float.TryParse(data[36], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
+                            JSSXRT.Coefficients.C5LR = float.TryParse(data[36], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
                             JSSXRT.Coefficients.AHR = float.TryParse(data[37], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
                             JSSXRT.Coefficients.BHR = float.TryParse(data[38], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
                             JSSXRT.Coefficients.CHR = float.TryParse(data[39], System.Globalization.NumberStyles.Any, nfi, out fTmp) ? fTmp : 0;
@@ -1306,6 +1306,7 @@ namespace ClassJSONModule
                         // invalid-telegram path. The object created on the line above is
                         // discarded.
                         JsAWO = Newtonsoft.Json.JsonConvert.DeserializeObject<JSONSETAddWorkOrder>(File.ReadAllText(WoPath + "AddWorkOrder.JSON"));
+                        JsAWO.SET = reqAtt.StringValue;
                         stringCmd = JsonConvert.SerializeObject(JsAWO);
                         break;
 
@@ -1322,13 +1323,6 @@ namespace ClassJSONModule
                 throw excep;
             }
 
-            // The reply file is rewritten on every call. Commands without a canned reply write an
-            // empty string, so a reply left by an earlier command never carries over to the next
-            // one.
-            File.WriteAllText("JsonReply.txt", stringReply);
-            // From here on stringReply holds the command name, not the reply text. The second log
-            // line therefore records the telegram ID, while the reply itself is only in
-            // JsonReply.txt.
             stringReply = majorTelegram.ToString();
 
             // The request is logged before encoding, so the log shows non-ASCII characters that

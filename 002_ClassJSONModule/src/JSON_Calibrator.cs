@@ -106,7 +106,7 @@ namespace ClassJSONModule
             
 
             #region New JSON
-            var logon = new b<string>("Logon");
+            var logon = new { CALL = "Logon" };
 
             string JSonString = JsonConvert.SerializeObject(logon);
 
@@ -364,9 +364,8 @@ namespace ClassJSONModule
                     parsedData[19, 1] = deviceInfo.MinSetTemperature.Unit;
                     parsedData[20, 1] = deviceInfo.MaxSetTemperature.Value;
                     parsedData[21, 1] = deviceInfo.MaxSetTemperature.Unit;
-                    // Rows 22 and 23 both hold MainsFrequency.
                     parsedData[22, 1] = deviceInfo.MainsFrequency.ToString();
-                    parsedData[23, 1] = deviceInfo.MainsFrequency.ToString();
+                    parsedData[23, 1] = deviceInfo.MainsFrequencyAccepted.ToString();
                     parsedData[24, 1] = deviceInfo.EnableReferenceInputBoardFailed.ToString();
                     parsedData[25, 1] = deviceInfo.EnableSensorInputBoardFailed.ToString();
                     parsedData[26, 1] = deviceInfo.IsReferenceInputBoardCalibrated.ToString();

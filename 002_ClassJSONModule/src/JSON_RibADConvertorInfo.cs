@@ -1,4 +1,3 @@
-using ClassJSONTED;
 
 namespace ClassJSONModule
 {

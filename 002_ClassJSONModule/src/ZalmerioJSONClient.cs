@@ -1,7 +1,6 @@
 #define TRACE
 
 using System;
-using ClassJSONModule.ForcedPulseModule;
 using System.IO;
 using System.Net.NetworkInformation;
 using System.Diagnostics;
@@ -60,6 +59,7 @@ namespace ClassJSONModule
                     settings.IPSettings.TCPIPType = TCPIPSettingsType.TCPIPEndType.Client;
 
                     m_JSONCom.SetupTransportLayer(settings);
+                    m_JSONCom.ReadTimeOut = SendTimeOut;
                     return m_JSONCom.Open_TransportLayer();
 
 
@@ -89,6 +89,7 @@ namespace ClassJSONModule
                 settings.COMSettings.PortNameSetting = string.Format("COM{0}", comPort);
 
                 m_JSONCom.SetupTransportLayer(settings);
+                m_JSONCom.ReadTimeOut = SendTimeOut;
                 return m_JSONCom.Open_TransportLayer();
             }
 
@@ -103,14 +104,7 @@ namespace ClassJSONModule
         {
             // CodeBase is a URI, so GetDirectoryName yields a form starting "file:\". Stripping
             // that prefix on desktop Windows leaves a plain directory.
-            string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            OperatingSystem osInfo = System.Environment.OSVersion;
-
-            if (osInfo.Platform != PlatformID.WinCE)
-            {
-                path = path.Replace(@"file:\", "");
-            }
-            return path;
+            return System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
         }
 
@@ -130,6 +124,7 @@ namespace ClassJSONModule
                 try
                 {
                     m_JSONCom.SetupTransportLayer(settings);
+                    m_JSONCom.ReadTimeOut = SendTimeOut;
 
                     if (m_JSONCom.Open_TransportLayer())
                         return returnCodes.eSuccess;
@@ -193,13 +188,13 @@ namespace ClassJSONModule
         {
             returnCodes rc = returnCodes.eSuccess;
 
-            // Close must not run twice or after Dispose, because m_JSONCom is then null.
+            // Close must not run twice or after Dispose. The object stays, so the client can open
+            // again after a Close.
             if (m_JSONCom.Disconnect() != returnCodes.eSuccess)
             {
                 rc = returnCodes.eNoResponseFromDevice;
             }
-            m_JSONCom.Dispose();
-            m_JSONCom = null;
+            m_JSONCom.Close();
             return rc;
 
         }

@@ -70,9 +70,7 @@ namespace JSONPluginModule
             }
             catch (Exception ex)
             {
-                // ex.InnerException is read without a null check, so an exception with no inner
-                // exception throws again inside this handler.
-                DumpException("[JSONInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[JSONInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
         }
 
@@ -84,7 +82,7 @@ namespace JSONPluginModule
         {
             try
             {
-                if (m_ZalmerioJsonClient.Open() == returnCodes.Success)
+                if (m_ZalmerioJsonClient.Open() == returnCodes.eSuccess)
                 {
                     return true;
                 }
@@ -141,7 +139,7 @@ namespace JSONPluginModule
 
         public bool IsLoggedOn()
         {
-            return m_ZalmerioJsonClient.LogonStatus() == returnCodes.Success;
+            return m_ZalmerioJsonClient.LogonStatus() == returnCodes.eSuccess;
         }
 
 
@@ -153,7 +151,7 @@ namespace JSONPluginModule
         {
             try
             {
-                if (m_ZalmerioJsonClient.Logon(out responseData,false) == returnCodes.Success)
+                if (m_ZalmerioJsonClient.Logon(out responseData,false) == returnCodes.eSuccess)
                 {
                     LogManager.Instance.WriteLog("[Logon] m_JalmeTro.Logon success");
                     if (responseData != null)
@@ -178,8 +176,8 @@ namespace JSONPluginModule
 
         /// <summary>
         /// Full logon used to fill TCalibInfo. It needs a valid transport layer first; without one
-        /// it throws DeviceNotInitialisedException, which the catch logs. The method returns false
-        /// on every path, so callers read the result from DevInfo.InfoValid.
+        /// it throws DeviceNotInitialisedException, which the catch logs. The method returns true
+        /// once DevInfo is filled.
         /// </summary>
         public bool Logon(ref TCalibInfo DevInfo)
         {
@@ -187,13 +185,14 @@ namespace JSONPluginModule
             {
                if (m_ZalmerioJsonClient.m_JSONCom.TransportLayerValid)
                {
-                    if (m_ZalmerioJsonClient.Logon(out responseData,true) == returnCodes.Success)
+                    if (m_ZalmerioJsonClient.Logon(out responseData,true) == returnCodes.eSuccess)
                     {
 
                         LogManager.Instance.WriteLog("[Logon] m_JalmeTro.Logon success");
                         if (responseData != null)
                         {
                             FormatCalibdeviceData(ref DevInfo);
+                            return true;
                         }
                         else
                             MessageBox.Show("[Jofracom Open] m_JalmeTro.Open Fail");
@@ -259,7 +258,7 @@ namespace JSONPluginModule
             DevInfo.EnableReferenceInputBoardFailed = bool.TryParse(responseData[24, 1], out _tempBool) ? _tempBool : false;
             DevInfo.EnableSensorInputBoardFailed = bool.TryParse(responseData[25, 1], out _tempBool) ? _tempBool : false;
             DevInfo.IsReferenceInputBoardCalibrated = bool.TryParse(responseData[26, 1], out _tempBool) ? _tempBool : false;
-            DevInfo.IsSensorInputBoardCalibrated = bool.TryParse(responseData[25, 1], out _tempBool) ? _tempBool : false;
+            DevInfo.IsSensorInputBoardCalibrated = bool.TryParse(responseData[27, 1], out _tempBool) ? _tempBool : false;
 
             DevInfo.InfoValid = true;
         }
@@ -270,12 +269,12 @@ namespace JSONPluginModule
         /// </summary>
         public bool ReadDeviceInfo(ref TCalibInfo DevInfo)
         {
-            SetupTelegram(JSON_COMMANDS.JSON_GETCALIBINFO);
+            SetupTelegram(JSON_COMMANDS.CalibratorInfo);
             try
             {
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
-                if (DevStatus == returnCodes.Success)
+                if (DevStatus == returnCodes.eSuccess)
                 {
                     FormatCalibdeviceData(ref DevInfo);
                 }
@@ -320,7 +319,7 @@ namespace JSONPluginModule
         {
             try
             {
-                if (m_ZalmerioJsonClient.Close() != returnCodes.Success)
+                if (m_ZalmerioJsonClient.Close() != returnCodes.eSuccess)
                 {
                     throw new NoResponseFromDeviceException();
                 }
@@ -329,7 +328,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ZalmerioInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ZalmerioInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
         }
 
@@ -345,17 +344,17 @@ namespace JSONPluginModule
             {
                 if (NewMode == 1)
                 {
-                    m_ZalmerioJsonClient.m_JSONCom.SetDeviceMode(DeviceMode.STANDBY);
+                    m_ZalmerioJsonClient.m_JSONCom.SetDeviceMode(DeviceMode.eLocal);
                     ReturnMode = 1;
                 }
                 else if (NewMode == 2)
                 {
-                    m_ZalmerioJsonClient.m_JSONCom.SetDeviceMode(DeviceMode.CALIBRATION);
-                    ReturnMode = 3;
+                    m_ZalmerioJsonClient.m_JSONCom.SetDeviceMode(DeviceMode.eRemote);
+                    ReturnMode = 2;
                 }
                 else if (NewMode == 3)
                 {
-                    m_ZalmerioJsonClient.m_JSONCom.SetDeviceMode(DeviceMode.PRODUCTION);
+                    m_ZalmerioJsonClient.m_JSONCom.SetDeviceMode(DeviceMode.eRemoteLockout);
                     ReturnMode = 3;
                 }
 
@@ -363,7 +362,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[Jofracom Remote] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[Jofracom Remote] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
 
             return -1;
@@ -383,7 +382,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[JSON GetMode] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[JSON GetMode] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
 
             return ReturnMode;
@@ -392,28 +391,30 @@ namespace JSONPluginModule
         /// <summary>
         /// Fetches the device's full telegram list, then the entry at indx. On success telegramData
         /// is sized to that entry's container, but SetupTelegram resizes it again from the
-        /// parameter list, so only the list in zalmerioTelegramList outlives this call. An indx
-        /// past the list end throws and is reported as Exception.
+        /// parameter list, so only the list in zalmerioTelegramList outlives this call. A failed
+        /// list read returns its code; an indx past the list end throws and is reported as Exception.
         /// </summary>
         private returnCodes LoadTelegrams(int indx)
         {
             try
             {
                 returnCodes commsStatus = m_ZalmerioJsonClient.m_JSONCom.GetTelegramList(out zalmerioTelegramList);
-                if (commsStatus == returnCodes.Success)
+                if (commsStatus == returnCodes.eSuccess)
                 {
                     string[] telegramContainer;
                     commsStatus = m_ZalmerioJsonClient.m_JSONCom.GetTelegramList(zalmerioTelegramList[indx], out telegramContainer);
-                    if (commsStatus == returnCodes.Success)
+                    if (commsStatus == returnCodes.eSuccess)
                         if (telegramContainer != null)
                             telegramData = new string[telegramContainer.Length];
                 }
+                else
+                    return commsStatus;
             }
             catch
             {
-                return returnCodes.Exception;
+                return returnCodes.eAppError;
             }
-            return returnCodes.Success;
+            return returnCodes.eSuccess;
         }
 
         /// <summary>
@@ -426,8 +427,8 @@ namespace JSONPluginModule
         /// </summary>
         private returnCodes SetupTelegram(JSON_COMMANDS telegramEnumType)
         {
-            if (LoadTelegrams((int)telegramEnumType) != returnCodes.Success)
-                return returnCodes.Exception;
+            if (LoadTelegrams((int)telegramEnumType) != returnCodes.eSuccess)
+                return returnCodes.eAppError;
 
             majorTelegram = zalmerioTelegramList[(int)telegramEnumType];
 
@@ -450,9 +451,9 @@ namespace JSONPluginModule
 
 
             TelegramParameterInfo[] paramContainer;
-            if (m_ZalmerioJsonClient.m_JSONCom.GetParameterList(majorTelegram, minorTelegram, out paramContainer) == returnCodes.Success)
+            if (m_ZalmerioJsonClient.m_JSONCom.GetParameterList(majorTelegram, minorTelegram, out paramContainer) == returnCodes.eSuccess)
                 telegramData = new string[paramContainer.Length];
-            return returnCodes.Success;
+            return returnCodes.eSuccess;
         }
 
         /// <summary>
@@ -461,7 +462,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool CheckLogonStatus()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.ALREADY_LOGGED);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.IsLoggedOn);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "True";
@@ -473,7 +474,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool SaveSettings()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_SAVE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.Save);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "Save";
@@ -485,7 +486,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WriteSetTemperature(TJsonSetTemp newSet)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_SET_TEMPERATURE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSetTemp);
 
             telegramData[0] = newSet.Setval.ToString();
             telegramData[1] = newSet.TUnit;
@@ -503,7 +504,7 @@ namespace JSONPluginModule
         {
             getSet.Setval = InvalidFloat;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_TEMP);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSetTemp);
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
@@ -518,7 +519,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadSensorAdj(ref TJsonSensorAdj SensAdj)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GETSENSADJ);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSensorAdjCoefs);
 
             telegramData[0] = SensAdj.Select.ToString();
 
@@ -540,7 +541,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WriteSensorAdj(TJsonSensorAdj SensAdjCoefs)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_SETSENSADJ);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SetSensorAdjCoefs);
 
             telegramData[0] = SensAdjCoefs.Select.ToString();
             telegramData[1] = SensAdjCoefs.CoefA.ToString();
@@ -558,7 +559,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadSIBPort(ref TJsonSIBConfig SutConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_SIB_PORT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibPort);
 
             telegramData[0] = SutConfig.Select.ToString();
 
@@ -573,7 +574,7 @@ namespace JSONPluginModule
 
         public bool WriteSIBPort(TJsonSIBConfig SutConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_PORT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibPort);
 
             telegramData[0] = SutConfig.Select.ToString();
             telegramData[1] = SutConfig.SutInput1;
@@ -592,7 +593,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadUSBStatus(ref TJsonUSBStatus UsbPorts)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_USBSTATUS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetUSBStatus);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
@@ -616,7 +617,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadNetwork(ref TJsonNetWorkConfig NetConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_NETWORK);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetNetWork);
 
             telegramData[0] = NetConfig.NetInterface;
 
@@ -633,7 +634,7 @@ namespace JSONPluginModule
 
         public bool WriteNetWork(TJsonNetWorkConfig NetConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_SET_NETWORK);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteNetWork);
 
             telegramData[0] = NetConfig.DHCP.ToString();
             telegramData[1] = NetConfig.IPAddress;
@@ -653,7 +654,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadSIBRtdConfig(ref TJsonSIBRtdConfig SIBRtdConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_SIB_RTD);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibRTDPort);
 
             telegramData[0] = SIBRtdConfig.Select.ToString();
 
@@ -671,7 +672,7 @@ namespace JSONPluginModule
 
         public bool WriteSIBRtdConfig(TJsonSIBRtdConfig SIBRtdConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_RTD);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibRTDPort);
 
             telegramData[0] = SIBRtdConfig.Select.ToString();
             telegramData[1] = SIBRtdConfig.Wires1.ToString();
@@ -690,7 +691,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadSIBTCConfig(ref TJsonSIBTCConfig SIBTCConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_SIB_TC);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibTCPort);
 
             telegramData[0] = SIBTCConfig.Select.ToString();
 
@@ -716,7 +717,7 @@ namespace JSONPluginModule
 
         public bool WriteSIBTCConfig(TJsonSIBTCConfig SIBTCConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_TC);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibTCPort);
 
             telegramData[0] = SIBTCConfig.Select.ToString();
             telegramData[1] = SIBTCConfig.CompensationMode1;
@@ -739,7 +740,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadSIBVoltConfig(ref TJsonSIBScalingConfig SIBVoltConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_SIB_VOLTAGE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibVoltPort);
 
             telegramData[0] = SIBVoltConfig.Select.ToString();
 
@@ -770,7 +771,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WriteSIBVoltConfig(TJsonSIBScalingConfig SIBVoltConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_VOLTAGE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibVoltPort);
 
             telegramData[0] = SIBVoltConfig.Select.ToString();
             telegramData[1] = SIBVoltConfig.TemperatureLow1.ToString();
@@ -800,7 +801,7 @@ namespace JSONPluginModule
         /// </summary>
         public int ReadStirrerSpeed()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_STIRRER_SPEED);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetStirrer);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return Int32.Parse(responseData[0, 1]);
@@ -810,7 +811,7 @@ namespace JSONPluginModule
 
         public bool WriteStirrerSpeed(int speed)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_STIRRER_SPEED);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteStirrer);
 
             telegramData[0] = speed.ToString();
 
@@ -820,7 +821,7 @@ namespace JSONPluginModule
 
         public int ReadMainsFrequency()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_MAINS_FREQUENCY);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetMainsFreq);
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
@@ -834,7 +835,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WriteMainsFrequency(int Freq, int code)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_MAINS_FREQUENCY);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteMainsFreq);
 
             telegramData[0] = Freq.ToString();
             telegramData[1] = code.ToString();
@@ -846,7 +847,7 @@ namespace JSONPluginModule
 
         public int ReadOptionsCode()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_OPTIONS_CODE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetOptionsCode);
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
@@ -856,7 +857,7 @@ namespace JSONPluginModule
 
         public bool WriteOptionsCode(int options, int code)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_OPTIONS_CODE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteOptionsCode);
 
             telegramData[0] = options.ToString();
             telegramData[1] = code.ToString();
@@ -867,7 +868,7 @@ namespace JSONPluginModule
 
         public int ReadSensorProtection()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_SENSOR_PROTECTION);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSensorProtection);
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
@@ -877,7 +878,7 @@ namespace JSONPluginModule
 
         public bool WriteSensorProtection(int SensProt, int code)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SENSOR_PROTECTION);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSensorProtection);
 
             telegramData[0] = SensProt.ToString();
             telegramData[1] = code.ToString();
@@ -888,7 +889,7 @@ namespace JSONPluginModule
 
         public int ReadCountryCode()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_COUNTRY_CODE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetCountryCode);
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
@@ -898,18 +899,18 @@ namespace JSONPluginModule
 
         public bool WriteCountryCode(int lang, int code)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WRITE_COUNTRY_CODE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteCountryCode);
 
             telegramData[0] = lang.ToString();
             telegramData[1] = code.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
-            return responseData[0, 1] == "CounrtyCode";
+            return responseData[0, 1] == "CountryCode";
         }
 
         public int ReadVolume()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_VOLUME);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetVolume);
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
@@ -918,7 +919,7 @@ namespace JSONPluginModule
 
         public bool WriteVolume(int speed)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_VOLUME);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteVolume);
 
             telegramData[0] = speed.ToString();
 
@@ -928,7 +929,7 @@ namespace JSONPluginModule
 
         public bool WriteTone(string tone)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_TONE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteTone);
             telegramData[0] = tone;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "Tone";
@@ -941,7 +942,7 @@ namespace JSONPluginModule
         public bool ReadFactoryDefaults(ref TJSONFactoryMinMax JSONFactoryMinMax)
         {
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_FACTORY_DEFAULT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.ReadFactoryMinMaxTemperature);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             JSONFactoryMinMax.FactoryMinSetTemp = responseData[0, 1];
@@ -953,7 +954,7 @@ namespace JSONPluginModule
 
         public bool ReadSilentMode()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_SILENT_MODE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSilentMode);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             // Boolean.Parse accepts only "True" or "False", case ignored; any other reply throws
@@ -963,7 +964,7 @@ namespace JSONPluginModule
 
         public bool ActivateSilent(bool On)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SILENT_MODE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSilentMode);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "SilentMode";
@@ -975,7 +976,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadSIBmAConfig(ref TJsonSIBScalingConfig SIBmAConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_SIB_CURRENT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibCurrentPort);
 
             telegramData[0] = SIBmAConfig.Select.ToString();
 
@@ -1002,7 +1003,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WriteSIBmAConfig(TJsonSIBScalingConfig SIBmAConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_CURRENT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibCurrentPort);
 
             telegramData[0] = SIBmAConfig.Select.ToString();
             telegramData[1] = SIBmAConfig.TemperatureLow1.ToString();
@@ -1030,7 +1031,7 @@ namespace JSONPluginModule
 
         public string ReadTempUnit()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_READ_TEMPERATURE_UNIT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetTempUnit);
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
@@ -1039,7 +1040,7 @@ namespace JSONPluginModule
 
         public bool WriteTempUnit(string tUnit)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_WRITE_TEMPERATURE_UNIT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteTempUnit);
             telegramData[0] = tUnit;
 
             string[,] retTelegram;
@@ -1055,7 +1056,7 @@ namespace JSONPluginModule
         {
             UserMinMax.MinTempVal = InvalidFloat;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_READ_USERMINMAX);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetUserMinMaxTemp);
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
@@ -1069,7 +1070,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WriteUserMinMaxTemp(TJsonUserMinMax UserMinMax)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_WRITE_USERMINMAX);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteUserMinMaxTemp);
 
             telegramData[0] = UserMinMax.MinTempVal.ToString();
             telegramData[1] = UserMinMax.TUnit;
@@ -1085,7 +1086,7 @@ namespace JSONPluginModule
         {
             SlopeData.SlopeRate = InvalidFloat;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_READ_SLOPERATE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSlopeRate);
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
@@ -1098,7 +1099,7 @@ namespace JSONPluginModule
 
         public bool WriteSlopeRate(TJsonSlope SlopeData)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_WRITE_SLOPERATE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSlopeRate);
 
             telegramData[0] = SlopeData.SlopeRate.ToString();
             telegramData[1] = SlopeData.TUnit;
@@ -1118,7 +1119,7 @@ namespace JSONPluginModule
         {
             StabData.IRefExtendTime = InvalidInt;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_READ_STABILITYSETUP);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetStabilitySetup);
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
@@ -1147,7 +1148,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WriteStability(TJsonStability StabData)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_WRITE_STABILITYSETUP);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteStabilitySetup);
 
             telegramData[0] = StabData.IRefExtendTime.ToString();
             telegramData[1] = StabData.XRefTolerance.ToString();
@@ -1178,7 +1179,7 @@ namespace JSONPluginModule
         /// </summary>
         public void LiveSensors(ref TJsonLiveSensorDataInfo livesensorData, byte select)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_READINGS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.LiveSensors);
 
             switch (select)
             {
@@ -1309,7 +1310,7 @@ namespace JSONPluginModule
         /// </summary>
         public void LiveSensorsAll(ref TJSonLiveSensorsData livesensorData)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_READINGS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.LiveSensors);
             telegramData[0] = "ALL";
 
             string[,] retTelegram;
@@ -1408,7 +1409,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ProdCalLiveSensors(ref TJSONProdcalReadings ProdCalReadings)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_READINGS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.LiveSensors);
             telegramData[0] = "ALL";
 
             string[,] retTelegram;
@@ -1437,7 +1438,7 @@ namespace JSONPluginModule
         /// </summary>
         public void GetReadings(ref TJSONReadings jSONReadings)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_INTERN_READINGS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.InternalReadings);
             telegramData[0] = String.Empty;
 
             string[,] retTelegram;
@@ -1474,7 +1475,7 @@ namespace JSONPluginModule
                 jSONReadings.SetTemp = InvalidFloat;
                 // This SetupTelegram replaces telegramData, so the readings request above must be
                 // sent before it.
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_TEMP);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSetTemp);
                 string[,] retTelegram2;
                 returnCodes DevStatus2 = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram2);
                 Double.TryParse(retTelegram2[0, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out jSONReadings.SetTemp);
@@ -1489,7 +1490,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadInternSensorData(ref TJsonInternReadData internalreadData, byte select)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_INTERN_READINGS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.InternalReadings);
             switch (select)
             {
                 case 0:
@@ -1611,7 +1612,7 @@ namespace JSONPluginModule
             bool retVal = false;
 
             PidData.Primary.AL = InvalidFloat;
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_PID_PARMS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPIDParms);
             telegramData[0] = PidData.PidSelect.ToString();
 
             string[,] retTelegram;
@@ -1713,7 +1714,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool WritePidParms(TJsonPidParms PidData)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WRITE_PID_PARMS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WritePIDParms);
             telegramData[0] = PidData.PidSelect.ToString();
 
             if ((PidData.PidSelect == 0) || (PidData.PidSelect == -1))
@@ -1796,7 +1797,7 @@ namespace JSONPluginModule
         {
             bool retVal = false;
             RegStatus.Primary.SetTemp = InvalidFloat;
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.READ_REG_STATUS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRegulatorStatus);
             if(RegStatus.PidSelect == -1)
                 telegramData[0] = String.Empty;
             else
@@ -1870,7 +1871,7 @@ namespace JSONPluginModule
 
         public string ReadSerialNo()
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_READ_SERIALNUMBER);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSerialNumber);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1];
@@ -1878,7 +1879,7 @@ namespace JSONPluginModule
 
         public bool WriteSerialNo(string sNo)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_WRITE_SERIALNUMBER);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SetSerialNumber);
             telegramData[0] = sNo;
 
             string[,] retTelegram;
@@ -1896,7 +1897,7 @@ namespace JSONPluginModule
         {
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_RESOLTUTION);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetResolution);
 
                 Resolution.SetDecimals = -1;
                 Resolution.TrueDecimals = -1;
@@ -1941,7 +1942,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadResolution] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadResolution] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
         }
@@ -1953,7 +1954,7 @@ namespace JSONPluginModule
         public bool WriteResolution(TJSONResolution Resolution)
         {
             string[,] retTelegram=null;
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_RESOLUTION);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteResolution);
             byte ret = Resolution.Select;
             if (Resolution.Select == 1)
             {
@@ -2003,7 +2004,7 @@ namespace JSONPluginModule
 
             if ((calDates.SelDate == 0) || (calDates.SelDate == -1))
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.CBCALDATE);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetCalibrationDate);
                 telegramData[0] = calDates.SelDate.ToString();
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
@@ -2018,7 +2019,7 @@ namespace JSONPluginModule
 
             if ((calDates.SelDate == 1) || (calDates.SelDate == -1))
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.RIBCALDATE);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibCalibrationDate);
                 telegramData[0] = calDates.SelDate.ToString();
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
              
@@ -2032,7 +2033,7 @@ namespace JSONPluginModule
 
             if ((calDates.SelDate == 2) || (calDates.SelDate == -1))
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.SIBCALDATE);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibCalibrationDate);
                 telegramData[0] = calDates.SelDate.ToString();
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
@@ -2056,11 +2057,11 @@ namespace JSONPluginModule
             try
             {
                 if (dateType == 0)
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_CB_CALDATE);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteCalibrationDate);
                 else if (dateType == 1)
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_RIB_CALDATE);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteRibCalibrationDate);
                 else if (dateType == 2)
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_CALDATE);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibCalibrationDate);
 
                 // Dates go out as yyyy-MM-dd; for example year 2024, month 3, day 7 becomes
                 // "2024-03-07".
@@ -2072,7 +2073,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[WriteCalDate] Exception raised: Type =" + dateType.ToString() + " " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[WriteCalDate] Exception raised: Type =" + dateType.ToString() + " " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
             return ret;
         }
@@ -2080,7 +2081,7 @@ namespace JSONPluginModule
 
         public void ReadClock(ref TDatedef Clock)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.DATE_TIME);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetCalibratorClock);
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
             DateTime dt;
@@ -2099,7 +2100,7 @@ namespace JSONPluginModule
             bool ret = false;
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_DATE_TIME);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteCalibratorClock);
                 // Seconds are always sent as 0; 9:05 on that day becomes "2024-03-07 09:05:00".
                 telegramData[0] = String.Format("{0:d4}-{1:d2}-{2:d2} {3:d2}:{4:d2}:{5:d2}", Clock.year, Clock.month, Clock.day, Clock.Hour, Clock.Minute, 0);
                 string[,] retTelegram;
@@ -2110,7 +2111,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[WriteClock] Exception raised: Type =" + telegramData[0] + " " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[WriteClock] Exception raised: Type =" + telegramData[0] + " " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
             return ret;
         }
@@ -2124,7 +2125,7 @@ namespace JSONPluginModule
 
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.RIBADCONVERTDATA);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibADConvertInfo);
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
                 RibADConvData.XRefTemp = Double.Parse(responseData[0, 1]);
@@ -2147,7 +2148,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadRIBADConverterData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadRIBADConverterData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
         }
@@ -2166,7 +2167,7 @@ namespace JSONPluginModule
                 if (JsonInternCoef.Select < 1)
                 {
 
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.CBINTERNCOEF);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPortCbIREFInfo);
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
                     JsonInternCoef.R0Coef = Double.Parse(responseData[0, 1]);
@@ -2177,19 +2178,19 @@ namespace JSONPluginModule
 
                 if ((JsonInternCoef.Select == -1) || (JsonInternCoef.Select == 1))
                 {
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.CBTC1COEF);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPortCbTC1Info);
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
                     JsonInternCoef.TC1A = Double.Parse(responseData[1, 1]);
                     JsonInternCoef.TC1B = Double.Parse(responseData[2, 1]);
                     JsonInternCoef.TC1C = Double.Parse(responseData[3, 1]);
 
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.CBTC2COEF);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPortCbTC2Info);
                 }
 
                 if ((JsonInternCoef.Select == -1) || (JsonInternCoef.Select == 2))
                 {
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.CBTC2COEF);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPortCbTC2Info);
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
                     JsonInternCoef.TC2A = Double.Parse(responseData[1, 1]);
@@ -2202,7 +2203,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadCbIREFCoefData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadCbIREFCoefData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
         }
@@ -2219,21 +2220,21 @@ namespace JSONPluginModule
                 switch (JsonInternCoef.Select)
                 {
                     case 0:
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_CBINTERNCOEF);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WritePortCbIREFInfo);
                         telegramData[0] = JsonInternCoef.R0Coef.ToString();
                         telegramData[1] = JsonInternCoef.ACoef.ToString();
                         telegramData[2] = JsonInternCoef.BCoef.ToString();
                         telegramData[3] = JsonInternCoef.CCoef.ToString();
                         break;
                     case 1:
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_CBTC1COEF);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WritePortCbTC1Info);
                         telegramData[0] = "0";
                         telegramData[1] = JsonInternCoef.TC1A.ToString();
                         telegramData[2] = JsonInternCoef.TC1B.ToString();
                         telegramData[3] = JsonInternCoef.TC1C.ToString();
                         break;
                     case 2:
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_CBTC2COEF);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WritePortCbTC2Info);
                         telegramData[0] = "0";
                         telegramData[1] = JsonInternCoef.TC2A.ToString();
                         telegramData[2] = JsonInternCoef.TC2B.ToString();
@@ -2246,7 +2247,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[WriteCBCoefData] Exception raised: Type =" + JsonInternCoef.Select.ToString() + " " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[WriteCBCoefData] Exception raised: Type =" + JsonInternCoef.Select.ToString() + " " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
             return ret;
         }
@@ -2262,13 +2263,13 @@ namespace JSONPluginModule
                 switch (JsonIntSensorStatus.Select)
                 {
                     case 0:
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.INTERN_SENSOR_STATUS_TC1);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSensorTC1StatusInfo);
                         break;
                     case 1:
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.INTERN_SENSOR_STATUS_TC2);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSensorTC2StatusInfo);
                         break;
                     case 2:
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.INTERN_SENSOR_STATUS_CBAMBIENT);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSensorCBStatusInfo);
                         break;
                 }
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
@@ -2281,7 +2282,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadCbIREFCoefData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadCbIREFCoefData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
         }
@@ -2301,7 +2302,7 @@ namespace JSONPluginModule
         {
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.SIBADCONVERTDATA);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibADConvertInfo);
                 
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
                 SibADConvData.SIB1.InputType = responseData[0, 1];
@@ -2363,7 +2364,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadSIBADConverterData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadSIBADConverterData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
         }
@@ -2376,7 +2377,7 @@ namespace JSONPluginModule
 
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.CBADCONVERTDATA);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetCBADConvertInfo);
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
                 CBADConvData.RtdTemp = Double.Parse(responseData[0, 1]);
@@ -2402,7 +2403,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadSIBADConverterData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadSIBADConverterData] Exception raised: " + ex.ToString() + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
         }
@@ -2413,19 +2414,19 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadReferenceSetup(ref TJsonRefSensorType RefSensorConfig)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_EXT_REFERENCE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetUseExternalRef);
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             RefSensorConfig.UseExternal = Boolean.Parse(responseData[0, 1]);
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_SFT_XREF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetEnableSFT);
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             RefSensorConfig.SetFolTrue = Boolean.Parse(responseData[0, 1]);
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_SFT_XDIFF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetEnableXDiff);
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             RefSensorConfig.SetFolXDiff = Boolean.Parse(responseData[0, 1]);
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GET_CTT_XREF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetXRefCnvrtToTemp);
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             RefSensorConfig.CvrtToTemp = Boolean.Parse(responseData[0, 1]);
         }
@@ -2437,25 +2438,25 @@ namespace JSONPluginModule
         public bool WriteReferenceSetup(TJsonRefSensorType RefSensorType)
         {
             bool retVal = false;
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_EXT_REFERENCE);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteUseExternalRef);
             telegramData[0] = RefSensorType.UseExternal.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             retVal = responseData[0, 1] == "UseExternalReferenceSensor";
             if (!retVal) return retVal;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SFT_XREF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableSFT);
             telegramData[0] = RefSensorType.SetFolTrue.ToString();
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             retVal = responseData[0, 1] == "EnableSetFollowsXREF";
             if (!retVal) return retVal;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SFT_XDIFF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableXDiff);
             telegramData[0] = RefSensorType.SetFolXDiff.ToString();
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             retVal = responseData[0, 1] == "EnableSetFollowsXDIFF";
             if (!retVal) return retVal;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_CTT_XREF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteXRefCnvrtToTemp);
             telegramData[0] = RefSensorType.CvrtToTemp.ToString();
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             retVal = responseData[0, 1] == "XRefConvertToTemperature";
@@ -2464,15 +2465,15 @@ namespace JSONPluginModule
 
         public bool WriteExtRefUse(int Extern)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_EXT_REFERENCE);
-            telegramData[0] = Extern.ToString();
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteUseExternalRef);
+            telegramData[0] = (Extern != 0).ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "UseExternalReferenceSensor";
         }
 
         public bool WriteRefSFT(bool On)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SFT_XREF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableSFT);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "EnableSetFollowsXREF";
@@ -2480,7 +2481,7 @@ namespace JSONPluginModule
 
         public bool WriteXDiffSFT(bool On)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SFT_XDIFF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableXDiff);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "EnableSetFollowsXDIFF";
@@ -2488,7 +2489,7 @@ namespace JSONPluginModule
 
         public bool WriteRefConvertToTemp(bool On)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_CTT_XREF);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteXRefCnvrtToTemp);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "XRefConvertToTemperature";
@@ -2505,7 +2506,7 @@ namespace JSONPluginModule
         {
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.XREFCOEFPROBE);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXREFPortProbe);
                 
                 bool DefTeds = XRefTeds.ManufacturerId == 1000;
 
@@ -2612,7 +2613,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadXRefCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadXRefCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
 
             }
         }
@@ -2625,7 +2626,7 @@ namespace JSONPluginModule
         {
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.XDIFFCOEFPROBE);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXDIFFPortProbe);
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
 
                 XDiffTeds.ManufacturerId = Int32.Parse(responseData[0, 1]);
@@ -2655,9 +2656,9 @@ namespace JSONPluginModule
                 if (!Int32.TryParse(responseData[18, 1], out XDiffTeds.Sens_CalPeriod)) XDiffTeds.Sens_CalPeriod = 2;
                 if (!Int32.TryParse(responseData[19, 1], out XDiffTeds.Sens_MeasID)) XDiffTeds.Sens_MeasID = -1;
                 XDiffTeds.Sens_RespTime = Double.Parse(responseData[20, 1]);
-                XDiffTeds.Excitation = Double.Parse(responseData[22, 1]);
-                XDiffTeds.MaxExcitation = Double.Parse(responseData[23, 1]);
-                XDiffTeds.Selfheating = Double.Parse(responseData[24, 1]);
+                XDiffTeds.Excitation = Double.Parse(responseData[23, 1]);
+                XDiffTeds.MaxExcitation = Double.Parse(responseData[24, 1]);
+                XDiffTeds.Selfheating = Double.Parse(responseData[25, 1]);
                 if (!Byte.TryParse(responseData[27, 1], out XDiffTeds.CoefType)) XDiffTeds.CoefType = 3;
                 XDiffTeds.TC_Res = Single.Parse(responseData[26, 1]);
                 XDiffTeds.CJC_Cvd_R0 = Single.Parse(responseData[28, 1]);
@@ -2671,7 +2672,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ReadXDiffCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ReadXDiffCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
 
             }
         }
@@ -2691,7 +2692,7 @@ namespace JSONPluginModule
             bool retVal = true;
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.SETXREFCOEFPROBE);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteRibXREFPortProbe);
                 telegramData[0] = RibXRefTeds.ManufacturerId.ToString();
                 telegramData[1] = RibXRefTeds.ModelNumber.ToString();
                 telegramData[2] = Char.ToString(RibXRefTeds.VersionLetter);
@@ -2741,7 +2742,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[WriteXRefCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[WriteXRefCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 retVal = false;
             }
             return retVal;
@@ -2756,7 +2757,7 @@ namespace JSONPluginModule
             bool retVal = true;
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.SETXDIFFCOEFPROBE);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteRibXDIFFPortProbe);
                 telegramData[0] = XDiffTeds.ManufacturerId.ToString();
                 telegramData[1] = XDiffTeds.ModelNumber.ToString();
                 telegramData[2] = Char.ToString(XDiffTeds.VersionLetter);
@@ -2797,7 +2798,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[WriteXDiffCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[WriteXDiffCoefProbe] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
             return retVal;
@@ -2826,7 +2827,7 @@ namespace JSONPluginModule
                 if (bXRef)
                 {
                     XStatus.RefSerialNo = string.Empty;
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.XREFPORT);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXREFPort);
 
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
                     if (responseData[0, 1] != "Error")
@@ -2840,7 +2841,7 @@ namespace JSONPluginModule
                 if (bXDiff)
                 {
                     XStatus.XDiffSerialNo = string.Empty;
-                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.XDIFFPORT);
+                    SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXDIFFPort);
 
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
                     if (responseData[0, 1] != "Error")
@@ -2852,7 +2853,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[GetXRefXDiffStatus_60] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[GetXRefXDiffStatus_60] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
             }
         }
     
@@ -2863,7 +2864,7 @@ namespace JSONPluginModule
         /// </summary>
         public void ReadXRefPort(ref TJsonXRefPort XRef)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.XREFPORT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXREFPort);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             XRef.SerialNumber = responseData[0, 1];
@@ -2904,7 +2905,7 @@ namespace JSONPluginModule
 
         public void ReadXDiffPort(ref TJsonXDiffPort XDiff)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.XDIFFPORT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXDIFFPort);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             XDiff.SerialNumber = responseData[0, 1];
@@ -2933,7 +2934,7 @@ namespace JSONPluginModule
         /// </summary>
         public bool ReadSibCnvrtToTemp(ref TJSONSibConvertToTemp SibCvrtTemp)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_SIB_CONVERT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSIBCnvrtToTemp);
             telegramData[0] = "0";
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
@@ -2947,7 +2948,7 @@ namespace JSONPluginModule
         {
             bool retVal = false;
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_SET_SIB_CONVERT);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibCnvrtToTemp);
             telegramData[0] = sibCvrtToTemp.Select.ToString();
             telegramData[1] = sibCvrtToTemp.Sib1Convert.ToString();
             telegramData[2] = sibCvrtToTemp.Sib2Convert.ToString();
@@ -2970,7 +2971,7 @@ namespace JSONPluginModule
         {
             try
             {
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_PORT);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibPort);
                 telegramData[0] = configdata.Select.ToString();
                 telegramData[1] = configdata.SutInput1;
                 telegramData[2] = configdata.SutInput2;
@@ -2979,7 +2980,7 @@ namespace JSONPluginModule
 
                 bool retVal = responseData[0, 1] == "SibPort";
                 if (!retVal) return retVal;
-                SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_SET_SIB_CONVERT);
+                SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibCnvrtToTemp);
                 telegramData[0] = configdata.Select.ToString();
                 telegramData[1] = configdata.ConvrtToTempSIB1.ToString();
                 telegramData[2] = configdata.ConvrtToTempSIB2.ToString();
@@ -2993,7 +2994,7 @@ namespace JSONPluginModule
                 {
                     case "None": break;
                     case "Voltage":
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_VOLTAGE);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibVoltPort);
                         telegramData[0] = 1.ToString();
                         telegramData[1] = configdata.TemperatureLow1.ToString();
                         telegramData[2] = configdata.TempUnitSIB1;
@@ -3008,7 +3009,7 @@ namespace JSONPluginModule
                         retVal = responseData[0, 1] == "SibVoltagePort";
                         break;
                     case "Current":
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_CURRENT);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibCurrentPort);
                         telegramData[0] = 1.ToString();
                         telegramData[1] = configdata.TemperatureLow1.ToString();
                         telegramData[2] = configdata.TempUnitSIB1;
@@ -3023,7 +3024,7 @@ namespace JSONPluginModule
                         retVal = responseData[0, 1] == "SibCurrentPort";
                         break;
                     case "RTD":
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_RTD);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibRTDPort);
                         telegramData[0] = 1.ToString();
                         telegramData[1] = configdata.Wires1.ToString();
                         telegramData[2] = configdata.SensorType1;
@@ -3031,7 +3032,7 @@ namespace JSONPluginModule
                         retVal = responseData[0, 1] == "SibRTDPort";
                         break;
                     case "TC":
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_TC);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibTCPort);
                         telegramData[0] = 1.ToString();
                         telegramData[1] = configdata.CompensationMode1.ToString();
                         telegramData[2] = configdata.ManualTemp1.ToString();
@@ -3048,7 +3049,7 @@ namespace JSONPluginModule
                     case "Voltage":
                         // For input 2 only the fields of the second block are filled, at the same
                         // positions WriteSIBVoltConfig uses; fields of the first block stay null.
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_VOLTAGE);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibVoltPort);
                         telegramData[0] = 2.ToString();
                         telegramData[9] = configdata.TemperatureLow2.ToString();
                         telegramData[10] = configdata.TempUnitSIB2;
@@ -3064,7 +3065,7 @@ namespace JSONPluginModule
 
                         break;
                     case "Current":
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_CURRENT);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibCurrentPort);
                         telegramData[0] = 2.ToString();
                         telegramData[10] = configdata.TemperatureLow2.ToString();
                         telegramData[11] = configdata.TempUnitSIB2;
@@ -3081,7 +3082,7 @@ namespace JSONPluginModule
 
                         break;
                     case "RTD":
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_RTD);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibRTDPort);
                         telegramData[0] = 2.ToString();
                         telegramData[3] = configdata.Wires2.ToString();
                         telegramData[4] = configdata.SensorType2;
@@ -3090,7 +3091,7 @@ namespace JSONPluginModule
 
                         break;
                     case "TC":
-                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.SET_SIB_TC);
+                        SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSibTCPort);
                         telegramData[0] = 2.ToString();
                         telegramData[5] = configdata.CompensationMode2.ToString();
                         telegramData[6] = configdata.ManualTemp2.ToString();
@@ -3128,7 +3129,7 @@ namespace JSONPluginModule
         {
             m_ZalmerioJsonClient.m_JSONCom.SetWOPath(WoPath);
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_WORKORDER_LIST);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetWorkOrderList);
             
             telegramData[0] = "Calibrator";
 
@@ -3137,7 +3138,9 @@ namespace JSONPluginModule
         }
         public bool GetWorkOrderResult(string WoPath, string WO_GUID, string Result_GUID)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_GET_WORKORDER_RESULTS);
+            m_ZalmerioJsonClient.m_JSONCom.SetWOPath(WoPath);
+
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetWorkOrderResult);
             telegramData[0] = "Calibration";
             telegramData[1] = WO_GUID;
             telegramData[2] = Result_GUID;
@@ -3150,7 +3153,7 @@ namespace JSONPluginModule
         {
             m_ZalmerioJsonClient.m_JSONCom.SetWOPath(WoPath);
 
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_ADD_WORKORDER);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.AddWorkOrder);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
             return responseData[0, 1] == "WorkOrder";
@@ -3158,7 +3161,7 @@ namespace JSONPluginModule
 
         public bool DeleteWorkOrder(string WOGuid)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_DELETE_WORKORDER);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.DeleteSingleWO);
 
             telegramData[0] = WOGuid;
 
@@ -3169,7 +3172,7 @@ namespace JSONPluginModule
 
         public bool DeleteWorkOrderResults(string WOGUID, string ResultGUID)
         {
-            SetupTelegram(ClassJSONModule.JSON_COMMANDS.JSON_DELETE_WORKORDER_RESULTS);
+            SetupTelegram(ClassJSONModule.JSON_COMMANDS.DeleteWOResult);
 
             telegramData[0] = WOGUID;
             telegramData[1] = ResultGUID;
@@ -3186,7 +3189,7 @@ namespace JSONPluginModule
         private returnCodes SendTelegram(string majorTelegram, string minorTelegram, string[,] telegramData, out string[,] responseData)
         {
             responseData = null;
-            returnCodes DevStatus = returnCodes.Success;
+            returnCodes DevStatus = returnCodes.eSuccess;
             return DevStatus;
         }
 
@@ -3211,7 +3214,7 @@ namespace JSONPluginModule
             {
                 EventLog FileErrorLog = new EventLog();
                 FileErrorLog.Source = DumpPath;
-                FileErrorLog.WriteEntry(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
+                FileErrorLog.WriteEntry(ex.InnerException != null ? ex.InnerException?.Message : ex.Message);
                 Debug.Assert(false, ex.Message);
                 if (sw != null)
                     sw.Close();
@@ -3397,7 +3400,7 @@ namespace JSONPluginModule
             }
             catch (System.Exception ex)
             {
-                DumpException("[ZalmerioInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ZalmerioInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
 
@@ -3516,7 +3519,7 @@ namespace JSONPluginModule
             catch (System.Exception ex)
             {
                 if (emerg_BuildUsbDeviceList_400()) return true;
-                DumpException("[ZalmerioInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException.Message);
+                DumpException("[ZalmerioInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + ex.InnerException?.Message);
                 return false;
             }
 
@@ -3555,12 +3558,13 @@ namespace JSONPluginModule
                 JsonBoxComsOpen = false;
                 DumpException("Exception [OpenJSonPlugPort] - unable to open create InputPlugin Port -> " + portno.ToString());
             }
-            return true;
+            return JsonBoxComsOpen;
 
         }
         public bool CloseJSonPlugPort()
         {
-            JSonInputBoxSerialPort.Close();
+            if (JSonInputBoxSerialPort != null)
+                JSonInputBoxSerialPort.Close();
             JsonBoxComsOpen = false;
             return true;
         }
@@ -3585,7 +3589,8 @@ namespace JSONPluginModule
             byte[] buf = Encoding.ASCII.GetBytes(l_TinymPackageSize);
             JSonInputBoxSerialPort.Write(buf, 0, buf.Length);
             System.Threading.Thread.Sleep(500);
-            string retStr = JSonInputBoxSerialPort.ReadExisting();
+            // Mono's ReadExisting waits ReadTimeout and throws when nothing came back
+            string retStr = JSonInputBoxSerialPort.BytesToRead > 0 ? JSonInputBoxSerialPort.ReadExisting() : "";
             DumpException("Send JsonPlugin chan :" + retStr);
             return true;
         }

@@ -3,7 +3,6 @@ using RemObjects.Hydra;
 using RemObjects.Hydra.CrossPlatform;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using JSONSIBPort;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using System.Drawing;
@@ -85,6 +84,7 @@ namespace JSONPluginModule
         bool ReadSibPortsConfig(ref TJSONSibConfigData configdata);
         bool Open();
         bool OpenBySerial(int port);
+        bool OpenByTCPIP(string Ipaddr);
         bool CheckLogonStatus();
         bool SaveSettings();
         bool IsLoggedOn();

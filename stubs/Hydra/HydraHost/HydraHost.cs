@@ -68,6 +68,9 @@ namespace HydraHost
             return JsonConvert.SerializeObject(new { exception = "no method " + name + " of " + json.Count + " arguments takes " + json.ToString(Formatting.None) });
         }
 
+        /// <summary>An object that names a member the type lacks does not convert, so overloads can be told apart.</summary>
+        private static readonly JsonSerializer Strict = JsonSerializer.Create(new JsonSerializerSettings { MissingMemberHandling = MissingMemberHandling.Error });
+
         private static object[] Convert(ParameterInfo[] parameters, JArray json)
         {
             var values = new object[parameters.Length];
@@ -76,7 +79,7 @@ namespace HydraHost
                 for (int i = 0; i < parameters.Length; i++)
                 {
                     Type type = parameters[i].ParameterType;
-                    values[i] = json[i].ToObject(type.IsByRef ? type.GetElementType() : type);
+                    values[i] = json[i].ToObject(type.IsByRef ? type.GetElementType() : type, Strict);
                 }
             }
             catch (Exception e) when (e is JsonException || e is ArgumentException || e is FormatException || e is InvalidCastException)

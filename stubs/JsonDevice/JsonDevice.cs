@@ -1,0 +1,137 @@
+// Stand-in for the JSON calibrator: listens on 127.0.0.1, reads bare JSON objects framed by
+// their braces and answers each from its state: a CALL with a CallResponse, a GET with the stored
+// fields of that key, a SET by storing its fields. Its factory state is JsonDeviceFactory.json
+// beside it. Not the real device.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace JsonDevice
+{
+    public class JsonDevice
+    {
+        /// <summary>Request fields that pick which record of a key is meant.</summary>
+        private static readonly string[] Selectors = { "Port", "Interface" };
+        private readonly JObject m_State;
+
+        public JsonDevice(JObject factory)
+        {
+            m_State = factory;
+        }
+
+        public static int Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 17001;
+            string dir = Path.GetDirectoryName(typeof(JsonDevice).Assembly.Location);
+            var device = new JsonDevice(JObject.Parse(File.ReadAllText(Path.Combine(dir, "JsonDeviceFactory.json"))));
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Console.WriteLine("JSON calibrator stand-in listening on 127.0.0.1:" + port);
+            while (true)
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    try
+                    {
+                        device.Serve(client.GetStream());
+                    }
+                    catch (IOException)
+                    {
+                        // the peer went away
+                    }
+                }
+            }
+        }
+
+        public void Serve(Stream stream)
+        {
+            string request;
+            while ((request = ReadObject(stream)) != null)
+            {
+                string reply = Answer(JObject.Parse(request)).ToString(Formatting.None);
+                byte[] bytes = Encoding.ASCII.GetBytes(reply);
+                stream.Write(bytes, 0, bytes.Length);
+            }
+        }
+
+        /// <summary>One JSON object, from its first brace to the brace that closes it; null at the end of the stream.</summary>
+        private static string ReadObject(Stream stream)
+        {
+            var text = new StringBuilder();
+            int depth = 0, b;
+            while ((b = stream.ReadByte()) != -1)
+            {
+                if (b == '{')
+                    depth++;
+                if (depth > 0)
+                    text.Append((char)b);
+                if (b == '}' && --depth == 0)
+                    return text.ToString();
+            }
+            return null;
+        }
+
+        public JObject Answer(JObject request)
+        {
+            lock (m_State)
+            {
+                if (request["CALL"] != null)
+                    return Call((string)request["CALL"]);
+                if (request["GET"] != null)
+                    return Get((string)request["GET"], request);
+                if (request["SET"] != null)
+                    return Set((string)request["SET"], request);
+                return new JObject { ["Error"] = 101 };
+            }
+        }
+
+        private JObject Call(string name)
+        {
+            if (name == "LogOn" || name == "LogOff")
+                m_State["IsLoggedOn"]["IsLoggedOn"] = name == "LogOn";
+            return new JObject { ["CallResponse"] = name };
+        }
+
+        private static string Key(string name, JObject request)
+        {
+            return Selectors.Where(s => request[s] != null).Aggregate(name, (key, s) => key + "|" + s + "=" + request[s]);
+        }
+
+        private JObject Get(string name, JObject request)
+        {
+            var record = m_State[Key(name, request)] as JObject ?? m_State[name] as JObject;
+            var reply = new JObject { ["GetResponse"] = name };
+            if (record == null)
+            {
+                reply["Error"] = name + " not found";
+                return reply;
+            }
+            int sibPort = request["SibPort"] != null ? (int)request["SibPort"] : 0;
+            foreach (JProperty field in record.Properties())
+            {
+                // a read of one input-board port answers that port alone
+                if (sibPort == 1 && field.Name.EndsWith("Port2", StringComparison.OrdinalIgnoreCase) ||
+                    sibPort == 2 && field.Name.EndsWith("Port1", StringComparison.OrdinalIgnoreCase))
+                    continue;
+                reply[field.Name] = field.Value.DeepClone();
+            }
+            return reply;
+        }
+
+        private JObject Set(string name, JObject request)
+        {
+            string key = Key(name, request);
+            var record = m_State[key] as JObject;
+            if (record == null)
+                m_State[key] = record = new JObject();
+            foreach (JProperty field in request.Properties().Where(p => p.Name != "SET" && !Selectors.Contains(p.Name)))
+                record[field.Name] = field.Value.DeepClone();
+            return new JObject { ["SetResponse"] = name };
+        }
+    }
+}

@@ -338,9 +338,7 @@ DumpException("[ZalmerioCom Logon_1] move data to info struct and exit");
       LogicalSensorsInfo  ILogSensor= m_JalmeTro.SensorManager.LiveSensors;
          ret.SFT_Temp = ILogSensor.TRUEData.Input.TemperatureValue.Celsius;
          ret.SFT_Ohm  =(double)ILogSensor.TRUEData.Input.InputValue;
-         // XDIFF is read in Kelvin here but in Celsius in ReadInput_3. As a temperature
-         // difference, one Kelvin equals one Celsius degree.
-         ret.XDiffValue = ILogSensor.XDIFFData.Input.TemperatureValue.Kelvin;
+         ret.XDiffValue = ILogSensor.XDIFFData.Input.TemperatureValue.Celsius;
          ret.XDiffInput =(double) ILogSensor.XDIFFData.Input.InputValue;
          // NaN from the device is mapped to the same -99999.0 marker used on failure, so callers
          // only need one check.
@@ -1077,9 +1075,7 @@ public bool ReadClockDate_38(ref TCalDate SystemDate)
               LSens = m_JalmeTro.SensorManager.LiveSensors;
               idata.MeasureUnitType = (byte)LSens.XDIFFData.Input.InputType;
               idata.Input = (double)LSens.XDIFFData.Input.InputValue;
-              // As in ReadXRefValues_300, the XDIFF source reports its value in Kelvin even though
-              // the field is named Celsius.
-              idata.TempCelcius = LSens.XDIFFData.Input.TemperatureValue.Kelvin;
+              idata.TempCelcius = LSens.XDIFFData.Input.TemperatureValue.Celsius;
               idata.CJTempToInput = 0.0;
               break;
               }
@@ -1186,12 +1182,11 @@ public double GetInput()
    }
 
  /// <summary>
- /// Returns true whatever the device call does with the sensor code.
+ /// Returns whether the device took the sensor code.
  /// </summary>
  public  bool WriteSensorCode_98(TSensCode SensCode)
    {
-       m_JalmeTro.CalibratorManager.SetSensorProtection(SensCode.Sensgroup , (short)SensCode.Code);
-       return true;
+       return m_JalmeTro.CalibratorManager.SetSensorProtection(SensCode.Sensgroup , (short)SensCode.Code);
    }
 
  public double ReadTSPidParm_100()
@@ -1418,7 +1413,7 @@ public double GetInput()
  }
 
  /// <summary>
- /// The factors are set on the object read from the device, but that object is not assigned back.
+ /// The factors are set on the object read from the device, which is then written back.
  /// </summary>
  public bool WriteFpscFactors_115(TFPSCfactors fpsc)
  {
@@ -1427,6 +1422,7 @@ public double GetInput()
      Fpsc.F2 = (JCDouble)fpsc.Factor2;
      Fpsc.F3 = (JCDouble)fpsc.Factor3;
      Fpsc.F4 = (JCDouble)fpsc.Factor4;
+     m_JalmeTro.CalibratorManager.FPSCRegulationFactors = Fpsc;
      return true;
  }
 
@@ -1614,17 +1610,19 @@ public  bool DeleteWorkOrderResults_36( Guid WoId, int Indx)
         return true;
    }
 /// <summary>
-/// The cold junction object is changed and assigned back as a whole, so the mode and manual value
-/// are written together.
+/// The cold junction object is changed and assigned back with its port, so the mode and manual
+/// value are written together.
 /// </summary>
 public bool WriteCJ_53(TColdJunction CJData)
    {
-     ColdJunctionCompensationInfo CJStat = m_JalmeTro.SensorManager.SibTCPort.ColdJunction;
+     PortSibTCInfo TCPort = m_JalmeTro.SensorManager.SibTCPort;
+     ColdJunctionCompensationInfo CJStat = TCPort.ColdJunction;
      // The caller's mode number is cast directly to the device enum, so it must use the same
      // numbering that ReadCJ_52 returns.
      CJStat.Mode = (ColdJunctionCompensationInfo.CompensationMode)CJData.CJMode;
      CJStat.ManualTemp = Temperature.FromCelsius(CJData.CJValueMan);
-     m_JalmeTro.SensorManager.SibTCPort.ColdJunction = CJStat;
+     TCPort.ColdJunction = CJStat;
+     m_JalmeTro.SensorManager.SibTCPort = TCPort;
      return true;
    }
 
@@ -2431,9 +2429,8 @@ public bool WriteCJ_53(TColdJunction CJData)
                      InputAdjustmentInfo adjInfo = m_JalmeTro.SensorManager.SibCJCPortAdjustment;
                      adjInfo.A = (JCDouble)ACoef;
                      adjInfo.B = (JCDouble)BCoef;
-                     // The adjustment read from the CJC port is written to the RTD400 port.
-                     m_JalmeTro.SensorManager.SibRTD400PortAdjustment = adjInfo;
-                     return false;
+                     m_JalmeTro.SensorManager.SibCJCPortAdjustment = adjInfo;
+                     return true;
                    }
                 case 4:
                    {
@@ -2574,7 +2571,7 @@ public bool WriteCJ_53(TColdJunction CJData)
       // An invalid date throws, and the catch returns false.
       DateTime Gg = new DateTime(SysCal.CalDate_year, SysCal.CalDate_month, SysCal.CalDate_day);
       T.Sensor.CalDate = Gg;
-      // The ITS-90 set is built from the caller's values but not attached to the sensor.
+      // The ITS-90 set is built from the caller's values and attached to an RTD sensor.
       if(coef)                                                           //en gang mindst
       {
         SensorTemplateRtd.RtdCoefIts90 ITSCoef = new SensorTemplateRtd.RtdCoefIts90();
@@ -2586,7 +2583,13 @@ public bool WriteCJ_53(TColdJunction CJData)
         ITSCoef.ALR = SysCal.ITS90_ALR;
         ITSCoef.BLR = SysCal.ITS90_BLR;
         ITSCoef.CLR = SysCal.ITS90_CLR;
+        ITSCoef.C2LR = SysCal.ITS90_C2LR;
+        ITSCoef.C3LR = SysCal.ITS90_C3LR;
+        ITSCoef.C4LR = SysCal.ITS90_C4LR;
+        ITSCoef.C5LR = SysCal.ITS90_C5LR;
         ITSCoef.W = SysCal.ITS90_WHR;
+        SensorTemplateRtd RTD = T.Sensor as SensorTemplateRtd;
+        if(RTD != null) RTD.Coef = ITSCoef;
       }
       // The port is written back so the changed model number, initials and date reach the device.
       PortRibXREFInfo XRb = m_JalmeTro.SensorManager.RibXREFPort;
@@ -2734,11 +2737,9 @@ private List<string> ComPortNames(String VID, String PID)
          System.IO.TextWriter textWriter = new System.IO.StreamWriter(AppDomain.CurrentDomain.BaseDirectory+"UsbDevList.xml");
          serializer.Serialize(textWriter, com);
          textWriter.Close();
-         // The shared list is emptied and then set to null after the file is written. Any later
-         // code that reads or adds to com on this instance needs a new list first.
+         // The shared list is emptied after the file is written, ready for the next build.
          for( int ii=com.Count-1; ii >= 0; --ii )
          { com.RemoveAt(ii );  }
-         com = null;
          return true;
    }catch(Exception ex){
        DumpException("[ZalmerioInterfaceClient] Constructor Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + (ex.InnerException != null ? ex.InnerException.Message : ""));
@@ -2825,7 +2826,6 @@ private List<string> ComPortNames(String VID, String PID)
          textWriter.Close();
          for( int ii=com.Count-1; ii >= 0; --ii )
          { com.RemoveAt(ii );  }
-         com = null;
 
          return true;
    }catch(Exception ex){

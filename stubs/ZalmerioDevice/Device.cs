@@ -10,6 +10,7 @@ using Cyrivik.Zalmerio350.Communication;
 using Cyrivik.Zalmerio350.Communication.JCDAO;
 using Cyrivik.Zalmerio350.Communication.Telegrams;
 using Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.AccessManager;
+using Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.CalibrationTest;
 using Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.CalibratorManager;
 using Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.SensorManager;
 using Cyrivik.Zalmerio350.Communication.Utilities;
@@ -19,7 +20,7 @@ namespace ZalmerioDevice
     public class Device
     {
         private readonly ZalmerioCom m_Com = new ZalmerioCom();
-        private readonly Dictionary<Type, Telegram> m_State = Factory.State().ToDictionary(t => t.GetType());
+        private readonly Dictionary<Type, Telegram> m_State = Factory.State().Select(Factory.Complete).ToDictionary(t => t.GetType());
         private readonly Dictionary<Type, XmlSerializer> m_Serializers = new Dictionary<Type, XmlSerializer>();
 
         public bool Start(int port)
@@ -62,6 +63,12 @@ namespace ZalmerioDevice
                     return stored;
                 case TelegramCommandType.SetRequest:
                     Set(request);
+                    if (request is SerialNumber)
+                    {
+                        var device = (CalibratorDevice)Get(typeof(CalibratorDevice));
+                        device.Value.Serial = ((SerialNumber)request).Value;
+                        Set(device);
+                    }
                     if (request is SETTemperature)
                         events.Add(new SETTemperatureChanged());
                     request.TelegramType = TelegramCommandType.SetResponse;
@@ -87,6 +94,50 @@ namespace ZalmerioDevice
                 Set(mode);
                 events.Add(new RemoteStatusChanged());
             }
+            if (request is SetCountryProtection)
+                return Protect(new CountryProtection { Value = ((SetCountryProtection)request).Value.Value }, ((SetCountryProtection)request).Value.Code);
+            if (request is SetSensorProtection)
+                return Protect(new SensorProtection { Value = ((SetSensorProtection)request).Value.Value }, ((SetSensorProtection)request).Value.Code);
+            if (request is SetOptionCode)
+                return Protect(new OptionCode { Value = ((SetOptionCode)request).Value.Value }, ((SetOptionCode)request).Value.Code);
+            if (request is SetFrequencyProtection)
+                return Protect(new FrequencyProtection { Value = ((SetFrequencyProtection)request).Value.Value }, ((SetFrequencyProtection)request).Value.Code);
+            if (request is WorkorderAdd || request is WorkorderDelete || request is DeleteAllWorkorderResults || request is WorkorderDeleteResult)
+                return EditWorkorders(request);
+            return request;
+        }
+
+        /// <summary>A protected setting is taken only with the device's access code; the answer says whether it was.</summary>
+        private Telegram Protect(Telegram setting, short code)
+        {
+            bool taken = code == ((AccessCode)Get(typeof(AccessCode))).Value;
+            if (taken)
+                Set(setting);
+            return new TelegramValue<bool> { Value = taken };
+        }
+
+        private Telegram EditWorkorders(Telegram request)
+        {
+            var list = ((Workorders)Get(typeof(Workorders))).Value.ToList();
+            Guid id = request is WorkorderDeleteResult ? ((WorkorderDeleteResult)request).Value.ID : request is WorkorderAdd ? Guid.Empty : ((TelegramValue<Guid>)request).Value;
+            WorkOrderInfo order = list.FirstOrDefault(o => o.UniqueID == id);
+            if (request is WorkorderAdd)
+                list.Add(((WorkorderAdd)request).Value);
+            else if (order == null)
+                return Failed(request, "No work order " + id);
+            else if (request is WorkorderDelete)
+                list.Remove(order);
+            else if (order.CalibrationResults != null && order.CalibrationResults.CalibrationTestResults != null)
+            {
+                var results = order.CalibrationResults.CalibrationTestResults.ToList();
+                if (request is DeleteAllWorkorderResults)
+                    results.Clear();
+                else if (((WorkorderDeleteResult)request).Value.Index < results.Count)
+                    results.RemoveAt(((WorkorderDeleteResult)request).Value.Index);
+                order.CalibrationResults.CalibrationTestResults = results.ToArray();
+                order.CalibrationResults.ResultCounter = results.Count;
+            }
+            Set(new Workorders { Value = list.ToArray() });
             return request;
         }
 
@@ -103,11 +154,22 @@ namespace ZalmerioDevice
         {
             Telegram stored;
             if (!m_State.TryGetValue(type, out stored))
-                return null;
+            {
+                // a telegram the factory state does not name starts from its zero state
+                stored = Factory.Zero(type);
+                if (stored == null)
+                    return null;
+                m_State[type] = stored;
+            }
             Telegram copy = Copy(stored);
             var live = copy as LiveSensors;
             if (live != null)
+            {
                 Factory.FollowSetTemperature(live.Value, ((SETTemperature)m_State[typeof(SETTemperature)]).Value);
+                // the sensor input shows the input-board port as it is configured
+                live.Value.SENSORData.Input.InputType = Factory.Input(((SibPort)m_State[typeof(SibPort)]).Value);
+                live.Value.SENSORData.ConvertToTemperature = ((SensorConvertToTemperature)m_State[typeof(SensorConvertToTemperature)]).Value;
+            }
             return copy;
         }
 

@@ -120,6 +120,47 @@ namespace Calibrators.Tests
         }
     }
 
+    /// <summary>005's remaining jobs against the JSON calibrator stand-in.</summary>
+    public class JsonPluginJobTests : IClassFixture<JsonDeviceFixture>, IDisposable
+    {
+        private readonly string m_Dir = TestDir.Create();
+        private readonly IJSONInterface m_Plugin = new JSONInterfaceClient();
+
+        public JsonPluginJobTests()
+        {
+            Assert.True(m_Plugin.OpenByTCPIP("127.0.0.1"));
+            var id = new TCalibId();
+            Assert.True(m_Plugin.Logon(ref id));
+        }
+
+        public void Dispose()
+        {
+            m_Plugin.Close();
+            m_Plugin.Dispose();
+            TestDir.Leave(m_Dir);
+        }
+
+        [Fact]
+        public void LiveReadingsFollowTheSetTemperature()
+        {
+            Assert.True(m_Plugin.WriteSetTemperature(new TJsonSetTemp { Setval = 40.0, TUnit = "CEL" }));
+            var sensor2 = new TJsonLiveSensorDataInfo();
+            m_Plugin.LiveSensors(ref sensor2, 3);
+            Assert.Equal("SENSOR2", sensor2.Name);
+            Assert.Equal(40.01, sensor2.TempValue, 6);
+            Assert.Equal(109.35, sensor2.CJCInputValue, 6);
+            Assert.Equal(2, sensor2.SetTempDecimals);
+            var xdiff = new TJsonLiveSensorDataInfo();
+            m_Plugin.LiveSensors(ref xdiff, 4);
+            Assert.Equal("XDIFF", xdiff.Name);
+            Assert.Equal(40.02, xdiff.TempValue, 6);
+            var all = new TJSonLiveSensorsData();
+            m_Plugin.LiveSensorsAll(ref all);
+            Assert.Equal(109.35, all.Sensor2.CJCInputValue, 6);
+            Assert.Equal(39.99, all.True.TempValue, 6);
+        }
+    }
+
     /// <summary>005's plug-in against a device that takes the connection and never answers.</summary>
     public class JsonPluginMutedDeviceTests : IDisposable
     {

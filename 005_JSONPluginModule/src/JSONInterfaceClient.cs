@@ -1206,9 +1206,10 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
-            // The device returns the full readings table whatever channel is asked for; row 67
-            // holds the set-temperature decimals and each case reads its own block of rows.
-            if (!Int32.TryParse(retTelegram[67, 1], out livesensorData.SetTempDecimals)) livesensorData.SetTempDecimals = 0;
+            // The device returns the full readings table whatever channel is asked for, in the
+            // layout LiveSensorsAll reads; row 69 holds the set-temperature decimals and each case
+            // reads its own block of rows.
+            if (!Int32.TryParse(retTelegram[69, 1], out livesensorData.SetTempDecimals)) livesensorData.SetTempDecimals = 0;
             switch (select)
             {
                 // READ and TRUE share rows 15 to 18 for stability data; only TRUE has a
@@ -1268,34 +1269,34 @@ namespace JSONPluginModule
                     if (!Int32.TryParse(retTelegram[37, 1], out livesensorData.Decimals)) livesensorData.Decimals = 0;
                     break;
                 case 3:
-                    livesensorData.Name = retTelegram[38, 1];
-                    livesensorData.CnvrtToTemp = Boolean.Parse(retTelegram[39, 1]);
-                    livesensorData.InputType = retTelegram[40, 1];
-                    Double.TryParse(retTelegram[41, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.InputValue);
-                    livesensorData.InputUnit = retTelegram[42, 1];
-                    Double.TryParse(retTelegram[43, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.TempValue);
-                    livesensorData.TempUnit = retTelegram[44, 1];
-                    Double.TryParse(retTelegram[46, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.CJCInputValue);
-                    Double.TryParse(retTelegram[48, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.CJCTemperature);
-                    Double.TryParse(retTelegram[50, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.StabTol);
-                    livesensorData.TolUnit = retTelegram[51, 1];
-                    if (!Int32.TryParse(retTelegram[52, 1], out livesensorData.ReqTimeToStab)) livesensorData.ReqTimeToStab = InvalidInt;
-                    if (!Int32.TryParse(retTelegram[53, 1], out livesensorData.TimeElapsed)) livesensorData.TimeElapsed = InvalidInt;
-                    if (!Int32.TryParse(retTelegram[54, 1], out livesensorData.Decimals)) livesensorData.Decimals = 0;
+                    livesensorData.Name = retTelegram[39, 1];
+                    livesensorData.CnvrtToTemp = Boolean.Parse(retTelegram[40, 1]);
+                    livesensorData.InputType = retTelegram[41, 1];
+                    Double.TryParse(retTelegram[42, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.InputValue);
+                    livesensorData.InputUnit = retTelegram[43, 1];
+                    Double.TryParse(retTelegram[44, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.TempValue);
+                    livesensorData.TempUnit = retTelegram[45, 1];
+                    Double.TryParse(retTelegram[47, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.CJCInputValue);
+                    Double.TryParse(retTelegram[49, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.CJCTemperature);
+                    Double.TryParse(retTelegram[51, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.StabTol);
+                    livesensorData.TolUnit = retTelegram[52, 1];
+                    if (!Int32.TryParse(retTelegram[53, 1], out livesensorData.ReqTimeToStab)) livesensorData.ReqTimeToStab = InvalidInt;
+                    if (!Int32.TryParse(retTelegram[54, 1], out livesensorData.TimeElapsed)) livesensorData.TimeElapsed = InvalidInt;
+                    if (!Int32.TryParse(retTelegram[55, 1], out livesensorData.Decimals)) livesensorData.Decimals = 0;
                     break;
                 case 4:
-                    livesensorData.Name = retTelegram[55, 1];
-                    livesensorData.CnvrtToTemp = Boolean.Parse(retTelegram[56, 1]);
-                    livesensorData.InputType = retTelegram[57, 1];
-                    Double.TryParse(retTelegram[58, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.InputValue);
-                    livesensorData.InputUnit = retTelegram[59, 1];
-                    Double.TryParse(retTelegram[60, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.TempValue);
-                    livesensorData.TempUnit = retTelegram[61, 1];
-                    Double.TryParse(retTelegram[62, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.StabTol);
-                    livesensorData.TolUnit = retTelegram[63, 1];
-                    if (!Int32.TryParse(retTelegram[64, 1], out livesensorData.ReqTimeToStab)) livesensorData.ReqTimeToStab = InvalidInt;
-                    if (!Int32.TryParse(retTelegram[65, 1], out livesensorData.TimeElapsed)) livesensorData.TimeElapsed = InvalidInt;
-                    if (!Int32.TryParse(retTelegram[66, 1], out livesensorData.Decimals)) livesensorData.Decimals = 0;
+                    livesensorData.Name = retTelegram[57, 1];
+                    livesensorData.CnvrtToTemp = Boolean.Parse(retTelegram[58, 1]);
+                    livesensorData.InputType = retTelegram[59, 1];
+                    Double.TryParse(retTelegram[60, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.InputValue);
+                    livesensorData.InputUnit = retTelegram[61, 1];
+                    Double.TryParse(retTelegram[62, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.TempValue);
+                    livesensorData.TempUnit = retTelegram[63, 1];
+                    Double.TryParse(retTelegram[64, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.StabTol);
+                    livesensorData.TolUnit = retTelegram[65, 1];
+                    if (!Int32.TryParse(retTelegram[66, 1], out livesensorData.ReqTimeToStab)) livesensorData.ReqTimeToStab = InvalidInt;
+                    if (!Int32.TryParse(retTelegram[67, 1], out livesensorData.TimeElapsed)) livesensorData.TimeElapsed = InvalidInt;
+                    if (!Int32.TryParse(retTelegram[68, 1], out livesensorData.Decimals)) livesensorData.Decimals = 0;
 
                     livesensorData.CJCInputValue = 0;
                     livesensorData.CJCTemperature = 0;
@@ -1304,9 +1305,8 @@ namespace JSONPluginModule
         }
 
         /// <summary>
-        /// Reads every channel from one ALL reply. The row numbers differ from LiveSensors from
-        /// SENSOR1 onwards because this reply also carries a switch-state row per sensor, shifting
-        /// SENSOR2 and XDIFF down; the decimals row moves from 67 to 69.
+        /// Reads every channel from one ALL reply, in the same rows as LiveSensors: each sensor
+        /// block ends with its switch-state row, and the decimals row is 69.
         /// </summary>
         public void LiveSensorsAll(ref TJSonLiveSensorsData livesensorData)
         {
@@ -1375,7 +1375,7 @@ namespace JSONPluginModule
             livesensorData.Sensor2.InputUnit = retTelegram[43, 1];
             Double.TryParse(retTelegram[44, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.Sensor2.TempValue);
             livesensorData.Sensor2.TempUnit = retTelegram[45, 1];
-            Double.TryParse(retTelegram[46, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.Sensor2.CJCInputValue);
+            Double.TryParse(retTelegram[47, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.Sensor2.CJCInputValue);
             Double.TryParse(retTelegram[49, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.Sensor2.CJCTemperature);
             Double.TryParse(retTelegram[51, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.Sensor2.StabTol);
             livesensorData.Sensor2.TolUnit = retTelegram[52, 1];

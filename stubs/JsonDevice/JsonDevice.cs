@@ -111,6 +111,8 @@ namespace JsonDevice
                 reply["Error"] = name + " not found";
                 return reply;
             }
+            if (name == "LiveSensors")
+                FollowSetTemperature(record);
             int sibPort = request["SibPort"] != null ? (int)request["SibPort"] : 0;
             foreach (JProperty field in record.Properties())
             {
@@ -121,6 +123,15 @@ namespace JsonDevice
                 reply[field.Name] = field.Value.DeepClone();
             }
             return reply;
+        }
+
+        /// <summary>The block has settled: each sensor reads a few hundredths around the set temperature.</summary>
+        private void FollowSetTemperature(JObject live)
+        {
+            double set = double.Parse((string)m_State["SetTemperature"]["SetTemperature"]["Value"], System.Globalization.CultureInfo.InvariantCulture);
+            string[] sensors = { "READ", "TRUE", "SENSOR1", "SENSOR2", "XDIFF" };
+            for (int i = 0; i < sensors.Length; i++)
+                live[sensors[i]]["Input"]["TemperatureValue"]["Value"] = (set + 0.01 * (i - 2)).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private JObject Set(string name, JObject request)

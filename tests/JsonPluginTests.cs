@@ -31,6 +31,7 @@ namespace Calibrators.Tests
             Assert.True(m_Plugin.OpenByTCPIP("127.0.0.1"));
             var id = new TCalibId();
             Assert.True(m_Plugin.Logon(ref id));
+            m_Plugin.SetMode(2);
         }
 
         public void Dispose()
@@ -131,6 +132,7 @@ namespace Calibrators.Tests
             Assert.True(m_Plugin.OpenByTCPIP("127.0.0.1"));
             var id = new TCalibId();
             Assert.True(m_Plugin.Logon(ref id));
+            m_Plugin.SetMode(2);
         }
 
         public void Dispose()
@@ -158,6 +160,33 @@ namespace Calibrators.Tests
             m_Plugin.LiveSensorsAll(ref all);
             Assert.Equal(109.35, all.Sensor2.CJCInputValue, 6);
             Assert.Equal(39.99, all.True.TempValue, 6);
+        }
+    }
+
+    /// <summary>005's plug-in, opened by the test itself, for the mistakes its code checks.</summary>
+    public class JsonPluginMistakeTests : IClassFixture<JsonDeviceFixture>, IDisposable
+    {
+        private readonly string m_Dir = TestDir.Create();
+
+        public void Dispose()
+        {
+            TestDir.Leave(m_Dir);
+        }
+
+        [Fact]
+        public void ReadingsBeforeLogonAndRefusedWritesGiveFalse()
+        {
+            var fresh = new JSONInterfaceClient();
+            Assert.True(fresh.OpenByTCPIP("127.0.0.1"));
+            var set = new TJsonSetTemp();
+            fresh.ReadSetTemperature(ref set);
+            Assert.Equal(JSONInterfaceClient.InvalidFloat, set.Setval);
+            Assert.False(fresh.CheckLogonStatus());
+            var id = new TCalibId();
+            Assert.True(fresh.Logon(ref id));
+            fresh.SetMode(1);
+            Assert.False(fresh.WriteSetTemperature(new TJsonSetTemp { Setval = 60.0, TUnit = "CEL" }));
+            fresh.Close();
         }
     }
 

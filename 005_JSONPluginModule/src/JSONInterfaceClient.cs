@@ -273,6 +273,7 @@ namespace JSONPluginModule
             try
             {
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 if (DevStatus == returnCodes.eSuccess)
                 {
@@ -465,6 +466,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.IsLoggedOn);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "True";
         }
 
@@ -477,6 +479,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.Save);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "Save";
         }
 
@@ -492,6 +495,7 @@ namespace JSONPluginModule
             telegramData[1] = newSet.TUnit;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "SetTemperature";
 
         }
@@ -508,6 +512,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             if (!Double.TryParse(retTelegram[0, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out getSet.Setval))
                 getSet.Setval = InvalidFloat;
             getSet.TUnit = retTelegram[1, 1];
@@ -524,6 +529,7 @@ namespace JSONPluginModule
             telegramData[0] = SensAdj.Select.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             try
             {
                 Double.TryParse(responseData[0, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out SensAdj.CoefA);
@@ -548,6 +554,7 @@ namespace JSONPluginModule
             telegramData[2] = SensAdjCoefs.CoefB.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
             if (SensAdjCoefs.Select == -1) return false;
             return true;
@@ -564,6 +571,7 @@ namespace JSONPluginModule
             telegramData[0] = SutConfig.Select.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
 
             SutConfig.SutInput1 = responseData[1,1];
             SutConfig.SutInput2 = responseData[2, 1];
@@ -581,6 +589,7 @@ namespace JSONPluginModule
             telegramData[2] = SutConfig.SutInput2;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
             return responseData[0, 1] == "SibPort";
 
@@ -596,6 +605,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetUSBStatus);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
 
             UsbPorts.S1_Status = responseData[0, 1];
             UsbPorts.S1_Product = responseData[1, 1];
@@ -622,6 +632,7 @@ namespace JSONPluginModule
             telegramData[0] = NetConfig.NetInterface;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
 
             NetConfig.NetInterface = responseData[0, 1];
             // A DHCP value other than the .NET "True" or "False" spellings, case ignored, reads as
@@ -642,6 +653,7 @@ namespace JSONPluginModule
             telegramData[3] = NetConfig.Gateway;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
             return responseData[0, 1] == "NetworkConfig";
 
@@ -660,6 +672,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
 
             if(!Int32.TryParse(responseData[0, 1],out SIBRtdConfig.Select)) SIBRtdConfig.Select = -1;
             SIBRtdConfig.SensorType2 = responseData[4, 1];
@@ -681,6 +694,7 @@ namespace JSONPluginModule
             telegramData[4] = SIBRtdConfig.SensorType2;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
             return responseData[0, 1] == "SibRTDPort";
         }
@@ -696,6 +710,7 @@ namespace JSONPluginModule
             telegramData[0] = SIBTCConfig.Select.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
 
             if (!Int32.TryParse(responseData[0, 1], out SIBTCConfig.Select)) SIBTCConfig.Select = -1;
             SIBTCConfig.CompensationMode1 = responseData[1, 1];
@@ -730,6 +745,7 @@ namespace JSONPluginModule
             telegramData[8] = SIBTCConfig.SensorType2;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
             return responseData[0, 1] == "SibTCPort";
         }
@@ -745,6 +761,7 @@ namespace JSONPluginModule
             telegramData[0] = SIBVoltConfig.Select.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             if (!Int32.TryParse(responseData[0, 1], out SIBVoltConfig.Select)) SIBVoltConfig.Select = -1;
             if (!Double.TryParse(responseData[1, 1], out SIBVoltConfig.TemperatureLow1)) SIBVoltConfig.TemperatureLow1 = InvalidFloat;
             if (!Double.TryParse(responseData[2, 1], out SIBVoltConfig.TemperatureHigh1)) SIBVoltConfig.TemperatureHigh1 = InvalidFloat;
@@ -792,6 +809,7 @@ namespace JSONPluginModule
             telegramData[16] = "V";
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "SibVoltagePort";
         }
 
@@ -804,6 +822,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetStirrer);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return InvalidInt;
             return Int32.Parse(responseData[0, 1]);
 
         }
@@ -816,6 +835,7 @@ namespace JSONPluginModule
             telegramData[0] = speed.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "StirrerSpeed";
         }
 
@@ -825,6 +845,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return InvalidInt;
 
             return Int32.Parse(responseData[0, 1]);
         }
@@ -841,6 +862,7 @@ namespace JSONPluginModule
             telegramData[1] = code.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "MainsFrequency";
         }
 
@@ -851,6 +873,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return InvalidInt;
 
             return Int32.Parse(responseData[0, 1]);
         }
@@ -863,6 +886,7 @@ namespace JSONPluginModule
             telegramData[1] = code.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "OptionsCode";
         }
 
@@ -872,6 +896,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return InvalidInt;
 
             return Int32.Parse(responseData[0, 1]);
         }
@@ -884,6 +909,7 @@ namespace JSONPluginModule
             telegramData[1] = code.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "SensorProtection";
         }
 
@@ -893,6 +919,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return InvalidInt;
 
             return Int32.Parse(responseData[0, 1]);
         }
@@ -905,6 +932,7 @@ namespace JSONPluginModule
             telegramData[1] = code.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "CountryCode";
         }
 
@@ -914,6 +942,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return InvalidInt;
             return Int32.Parse(responseData[0, 1]);
         }
 
@@ -924,6 +953,7 @@ namespace JSONPluginModule
             telegramData[0] = speed.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "Volume";
         }
 
@@ -932,6 +962,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteTone);
             telegramData[0] = tone;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "Tone";
 
         }
@@ -945,6 +976,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.ReadFactoryMinMaxTemperature);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             JSONFactoryMinMax.FactoryMinSetTemp = responseData[0, 1];
             JSONFactoryMinMax.FactorySetUnit = responseData[1, 1];
             JSONFactoryMinMax.FactoryMaxSetTemp = responseData[2, 1];
@@ -957,6 +989,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSilentMode);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             // Boolean.Parse accepts only "True" or "False", case ignored; any other reply throws
             // to the caller.
             return Boolean.Parse(responseData[0, 1]);
@@ -967,6 +1000,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteSilentMode);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "SilentMode";
         }
 
@@ -981,6 +1015,7 @@ namespace JSONPluginModule
             telegramData[0] = SIBmAConfig.Select.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             if (!Int32.TryParse(responseData[0, 1], out SIBmAConfig.Select)) SIBmAConfig.Select = -1;
             if (!Double.TryParse(responseData[1, 1], out SIBmAConfig.TemperatureLow1)) SIBmAConfig.TemperatureLow1 = InvalidFloat;
             if (!Double.TryParse(responseData[2, 1], out SIBmAConfig.TemperatureHigh1)) SIBmAConfig.TemperatureHigh1 = InvalidFloat;
@@ -1026,6 +1061,7 @@ namespace JSONPluginModule
             telegramData[18] = SIBmAConfig.LoopPower2.ToString();
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "SibCurrentPort";
         }
 
@@ -1035,6 +1071,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return string.Empty;
             return retTelegram[0, 1];
         }
 
@@ -1045,6 +1082,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return retTelegram[0, 1] == "Unit";
         }
 
@@ -1060,6 +1098,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             Double.TryParse(retTelegram[0, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out UserMinMax.MinTempVal);
             UserMinMax.TUnit = retTelegram[1, 1];
             Double.TryParse(retTelegram[2, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out UserMinMax.MaxTempVal);
@@ -1079,6 +1118,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return retTelegram[0, 1] == "UserMinMaxSetTemperature";
         }
 
@@ -1090,6 +1130,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             Double.TryParse(retTelegram[0, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out SlopeData.SlopeRate);
 
             SlopeData.TUnit = retTelegram[1, 1];
@@ -1107,6 +1148,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return retTelegram[0, 1] == "SlopeRate";
         }
 
@@ -1123,6 +1165,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             if (retTelegram != null)
             {
                 StabData.IRefExtendTime = Int32.Parse(retTelegram[0, 1]);
@@ -1168,6 +1211,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return retTelegram[0, 1] == "StabilitySetup";
 
         }
@@ -1206,6 +1250,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             // The device returns the full readings table whatever channel is asked for, in the
             // layout LiveSensorsAll reads; row 69 holds the set-temperature decimals and each case
             // reads its own block of rows.
@@ -1315,6 +1360,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             if (!Int32.TryParse(retTelegram[69,1], out livesensorData.SetTempDecimals)) livesensorData.SetTempDecimals = 0;
 
             livesensorData.Read.Name = retTelegram[0, 1];
@@ -1414,6 +1460,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
 
             Double.TryParse(retTelegram[3, 1],  NumberStyles.Any, CultureInfo.InvariantCulture, out ProdCalReadings.IRefOhm);
             Double.TryParse(retTelegram[5, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out ProdCalReadings.IRefTemp);
@@ -1443,6 +1490,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             Double.TryParse(retTelegram[5, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out jSONReadings.IRefOhm);
             Double.TryParse(retTelegram[7, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out jSONReadings.IRefTemp);
             Double.TryParse(retTelegram[10, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out jSONReadings.AverageTemperature);
@@ -1478,6 +1526,7 @@ namespace JSONPluginModule
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSetTemp);
                 string[,] retTelegram2;
                 returnCodes DevStatus2 = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram2);
+                if (DevStatus2 != returnCodes.eSuccess) return;
                 Double.TryParse(retTelegram2[0, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out jSONReadings.SetTemp);
             }
             else
@@ -1525,6 +1574,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return;
             int index = -1;
 
             switch (select)
@@ -1617,6 +1667,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
 
             if ((PidData.PidSelect == 0) || (PidData.PidSelect == -1))
@@ -1786,6 +1837,7 @@ namespace JSONPluginModule
             }
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return retTelegram[0, 1] == "PidParms";
         }
 
@@ -1805,6 +1857,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
             RegStatus.TempUnit = retTelegram[48, 1];
 
@@ -1874,6 +1927,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSerialNumber);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return string.Empty;
             return responseData[0, 1];
         }
 
@@ -1884,6 +1938,7 @@ namespace JSONPluginModule
 
             string[,] retTelegram;
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return retTelegram[0, 1] == "SerialNumber";
 
         }
@@ -1916,6 +1971,7 @@ namespace JSONPluginModule
                     telegramData[0] = string.Empty;
 
                 returnCodes DevStatus3 = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus3 != returnCodes.eSuccess) return false;
 
                 if (responseData[0, 0].Contains("SETTEMP"))
                 {
@@ -1987,6 +2043,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return retTelegram[0, 1] == "DisplayResolution";
         }
 
@@ -2007,6 +2064,7 @@ namespace JSONPluginModule
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetCalibrationDate);
                 telegramData[0] = calDates.SelDate.ToString();
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
 
                 if (DateTime.TryParse(responseData[0, 1], out dt))
@@ -2022,6 +2080,7 @@ namespace JSONPluginModule
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibCalibrationDate);
                 telegramData[0] = calDates.SelDate.ToString();
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
              
                 if (DateTime.TryParse(responseData[0, 1], out dt))
                 {
@@ -2036,6 +2095,7 @@ namespace JSONPluginModule
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibCalibrationDate);
                 telegramData[0] = calDates.SelDate.ToString();
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 if (DateTime.TryParse(responseData[0, 1], out dt))
                 {
@@ -2068,6 +2128,7 @@ namespace JSONPluginModule
                 telegramData[0] = String.Format("{0:d4}-{1:d2}-{2:d2}", dt.year, dt.month, dt.day);
                 string[,] retTelegram;
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 ret = (retTelegram[0, 1] == verifyWrite);
             }
@@ -2083,6 +2144,7 @@ namespace JSONPluginModule
         {
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetCalibratorClock);
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
 
             DateTime dt;
             if (DateTime.TryParse(responseData[0, 1], out dt))
@@ -2106,6 +2168,7 @@ namespace JSONPluginModule
                 string[,] retTelegram;
 
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 ret = (retTelegram[0, 1] == verifyWrite);
             }
@@ -2127,6 +2190,7 @@ namespace JSONPluginModule
             {
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibADConvertInfo);
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 RibADConvData.XRefTemp = Double.Parse(responseData[0, 1]);
                 RibADConvData.TUnit = responseData[1, 1];
@@ -2169,6 +2233,7 @@ namespace JSONPluginModule
 
                     SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPortCbIREFInfo);
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                    if (DevStatus != returnCodes.eSuccess) return false;
 
                     JsonInternCoef.R0Coef = Double.Parse(responseData[0, 1]);
                     JsonInternCoef.ACoef = Double.Parse(responseData[1, 1]);
@@ -2180,6 +2245,7 @@ namespace JSONPluginModule
                 {
                     SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPortCbTC1Info);
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                    if (DevStatus != returnCodes.eSuccess) return false;
 
                     JsonInternCoef.TC1A = Double.Parse(responseData[1, 1]);
                     JsonInternCoef.TC1B = Double.Parse(responseData[2, 1]);
@@ -2192,6 +2258,7 @@ namespace JSONPluginModule
                 {
                     SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetPortCbTC2Info);
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                    if (DevStatus != returnCodes.eSuccess) return false;
 
                     JsonInternCoef.TC2A = Double.Parse(responseData[1, 1]);
                     JsonInternCoef.TC2B = Double.Parse(responseData[2, 1]);
@@ -2243,6 +2310,7 @@ namespace JSONPluginModule
                 }
                 string[,] retTelegram;
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out retTelegram);
+                if (DevStatus != returnCodes.eSuccess) return false;
                 ret = (retTelegram[0, 1] == verifyWrite);
             }
             catch (System.Exception ex)
@@ -2273,6 +2341,7 @@ namespace JSONPluginModule
                         break;
                 }
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
                 JsonIntSensorStatus.InputType = responseData[0, 1];
                 JsonIntSensorStatus.TempValue = Double.Parse(responseData[1, 1]);
                 JsonIntSensorStatus.TempUnit = responseData[2, 1];
@@ -2305,6 +2374,7 @@ namespace JSONPluginModule
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetSibADConvertInfo);
                 
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
                 SibADConvData.SIB1.InputType = responseData[0, 1];
                 SibADConvData.SIB1.TUnit = responseData[1, 1];
                 SibADConvData.SIB1.ConvertTemp = Boolean.Parse(responseData[2, 1]);
@@ -2379,6 +2449,7 @@ namespace JSONPluginModule
             {
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetCBADConvertInfo);
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 CBADConvData.RtdTemp = Double.Parse(responseData[0, 1]);
                 CBADConvData.TUnit = responseData[1, 1];
@@ -2416,18 +2487,22 @@ namespace JSONPluginModule
         {
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetUseExternalRef);
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             RefSensorConfig.UseExternal = Boolean.Parse(responseData[0, 1]);
 
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetEnableSFT);
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             RefSensorConfig.SetFolTrue = Boolean.Parse(responseData[0, 1]);
 
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetEnableXDiff);
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             RefSensorConfig.SetFolXDiff = Boolean.Parse(responseData[0, 1]);
 
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetXRefCnvrtToTemp);
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             RefSensorConfig.CvrtToTemp = Boolean.Parse(responseData[0, 1]);
         }
 
@@ -2441,24 +2516,28 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteUseExternalRef);
             telegramData[0] = RefSensorType.UseExternal.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             retVal = responseData[0, 1] == "UseExternalReferenceSensor";
             if (!retVal) return retVal;
 
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableSFT);
             telegramData[0] = RefSensorType.SetFolTrue.ToString();
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             retVal = responseData[0, 1] == "EnableSetFollowsXREF";
             if (!retVal) return retVal;
 
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableXDiff);
             telegramData[0] = RefSensorType.SetFolXDiff.ToString();
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             retVal = responseData[0, 1] == "EnableSetFollowsXDIFF";
             if (!retVal) return retVal;
 
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteXRefCnvrtToTemp);
             telegramData[0] = RefSensorType.CvrtToTemp.ToString();
             DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             retVal = responseData[0, 1] == "XRefConvertToTemperature";
             return retVal;
         }
@@ -2468,6 +2547,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteUseExternalRef);
             telegramData[0] = (Extern != 0).ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "UseExternalReferenceSensor";
         }
 
@@ -2476,6 +2556,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableSFT);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "EnableSetFollowsXREF";
         }
 
@@ -2484,6 +2565,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteEnableXDiff);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "EnableSetFollowsXDIFF";
         }
 
@@ -2492,6 +2574,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.WriteXRefCnvrtToTemp);
             telegramData[0] = On.ToString();
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "XRefConvertToTemperature";
         }
 
@@ -2511,6 +2594,7 @@ namespace JSONPluginModule
                 bool DefTeds = XRefTeds.ManufacturerId == 1000;
 
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return;
                 if (DefTeds)
                 {
                     XRefTeds.ManufacturerId = 62;
@@ -2628,6 +2712,7 @@ namespace JSONPluginModule
             {
                 SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXDIFFPortProbe);
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return;
 
                 XDiffTeds.ManufacturerId = Int32.Parse(responseData[0, 1]);
                 if (!Int32.TryParse(responseData[1, 1], out XDiffTeds.ModelNumber)) XDiffTeds.ModelNumber = -1;
@@ -2737,6 +2822,7 @@ namespace JSONPluginModule
                 telegramData[41] = RibXRefTeds.ITS90_WHR.ToString();
 
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 retVal = responseData[0, 1] == verifyWrite;
             }
@@ -2793,6 +2879,7 @@ namespace JSONPluginModule
                 telegramData[32] = XDiffTeds.Correction_B.ToString();
                 telegramData[33] = XDiffTeds.Correction_C.ToString();
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 retVal = responseData[0, 1] == verifyWrite;
             }
@@ -2830,6 +2917,7 @@ namespace JSONPluginModule
                     SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXREFPort);
 
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                    if (DevStatus != returnCodes.eSuccess) return;
                     if (responseData[0, 1] != "Error")
                     {
                         XStatus.RefSerialNo = responseData[0, 1];
@@ -2844,6 +2932,7 @@ namespace JSONPluginModule
                     SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXDIFFPort);
 
                     returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                    if (DevStatus != returnCodes.eSuccess) return;
                     if (responseData[0, 1] != "Error")
                     {
                         XStatus.XDiffSerialNo = responseData[0, 1];
@@ -2867,6 +2956,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXREFPort);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             XRef.SerialNumber = responseData[0, 1];
             XRef.MinTemperature = Double.Parse(responseData[1, 1]);
             XRef.TUnit = responseData[2, 1];
@@ -2908,6 +2998,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.GetRibXDIFFPort);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return;
             XDiff.SerialNumber = responseData[0, 1];
             Double.TryParse(responseData[1, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out XDiff.MinTemperature);
             XDiff.TUnit = responseData[2, 1];
@@ -2938,6 +3029,7 @@ namespace JSONPluginModule
             telegramData[0] = "0";
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             SibCvrtTemp.Sib1Convert = Boolean.Parse(responseData[1, 1]);
             SibCvrtTemp.Sib2Convert = Boolean.Parse(responseData[2, 1]);
 
@@ -2955,6 +3047,7 @@ namespace JSONPluginModule
 
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
 
             retVal = responseData[0, 1] == "SensorConvertToTemperature";
 
@@ -2977,6 +3070,7 @@ namespace JSONPluginModule
                 telegramData[2] = configdata.SutInput2;
 
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
 
                 bool retVal = responseData[0, 1] == "SibPort";
                 if (!retVal) return retVal;
@@ -2986,6 +3080,7 @@ namespace JSONPluginModule
                 telegramData[2] = configdata.ConvrtToTempSIB2.ToString();
 
                 DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                if (DevStatus != returnCodes.eSuccess) return false;
                 retVal = responseData[0, 1] == "SensorConvertToTemperature";
 
                 if (!retVal) return retVal;
@@ -3006,6 +3101,7 @@ namespace JSONPluginModule
                         telegramData[8] = "V";
                         
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibVoltagePort";
                         break;
                     case "Current":
@@ -3021,6 +3117,7 @@ namespace JSONPluginModule
                         telegramData[8] = "mA";
                         telegramData[9] = configdata.LoopPower1.ToString();
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibCurrentPort";
                         break;
                     case "RTD":
@@ -3029,6 +3126,7 @@ namespace JSONPluginModule
                         telegramData[1] = configdata.Wires1.ToString();
                         telegramData[2] = configdata.SensorType1;
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibRTDPort";
                         break;
                     case "TC":
@@ -3039,6 +3137,7 @@ namespace JSONPluginModule
                         telegramData[3] = configdata.TempUnitSIB1;
                         telegramData[4] = configdata.SensorType1;
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibTCPort";
                         break;
                     case "Switch": break;
@@ -3061,6 +3160,7 @@ namespace JSONPluginModule
                         telegramData[16] = "V";
                         
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibVoltagePort";
 
                         break;
@@ -3077,6 +3177,7 @@ namespace JSONPluginModule
                         telegramData[17] = "mA";
                         telegramData[18] = configdata.LoopPower2.ToString();
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibCurrentPort";
 
 
@@ -3087,6 +3188,7 @@ namespace JSONPluginModule
                         telegramData[3] = configdata.Wires2.ToString();
                         telegramData[4] = configdata.SensorType2;
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibRTDPort";
 
                         break;
@@ -3098,6 +3200,7 @@ namespace JSONPluginModule
                         telegramData[7] = configdata.TempUnitSIB2;
                         telegramData[8] = configdata.SensorType2;
                         DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+                        if (DevStatus != returnCodes.eSuccess) return false;
                         retVal = responseData[0, 1] == "SibTCPort";
 
 
@@ -3134,6 +3237,7 @@ namespace JSONPluginModule
             telegramData[0] = "Calibrator";
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
            return responseData[0, 1] == "ListWorkOrders";
         }
         public bool GetWorkOrderResult(string WoPath, string WO_GUID, string Result_GUID)
@@ -3146,6 +3250,7 @@ namespace JSONPluginModule
             telegramData[2] = Result_GUID;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
            return responseData[0, 1] == "WorkOrderResult";
         }
 
@@ -3156,6 +3261,7 @@ namespace JSONPluginModule
             SetupTelegram(ClassJSONModule.JSON_COMMANDS.AddWorkOrder);
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "WorkOrder";
         }
 
@@ -3166,6 +3272,7 @@ namespace JSONPluginModule
             telegramData[0] = WOGuid;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "DeleteWorkOrder";
         }
 
@@ -3178,6 +3285,7 @@ namespace JSONPluginModule
             telegramData[1] = ResultGUID;
 
             returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
+            if (DevStatus != returnCodes.eSuccess) return false;
             return responseData[0, 1] == "DeleteWorkOrderResult";
         }
 

@@ -136,6 +136,9 @@ namespace JsonDevice
 
         private JObject Set(string name, JObject request)
         {
+            // in local mode the front panel has the calibrator: only the mode itself may be written
+            if (name != "Mode" && (string)m_State["Mode"]["Mode"] == "Local")
+                return new JObject { ["Error"] = 100 };
             string key = Key(name, request);
             var record = m_State[key] as JObject;
             if (record == null)

@@ -3219,10 +3219,83 @@ namespace JSONPluginModule
             }
         }
 
+        /// <summary>
+        /// The mirror of ConfigureSibPorts: reads the input types and the convert flags of both
+        /// inputs, then each input's settings from the read of its type.
+        /// </summary>
         public bool ReadSibPortsConfig(ref TJSONSibConfigData configdata)
         {
-            configdata.InputHigh1 = 0;
-            return true;
+            try
+            {
+                TJsonSIBConfig ports = new TJsonSIBConfig();
+                ReadSIBPort(ref ports);
+                configdata.SutInput1 = ports.SutInput1;
+                configdata.SutInput2 = ports.SutInput2;
+                TJSONSibConvertToTemp convert = new TJSONSibConvertToTemp();
+                if (!ReadSibCnvrtToTemp(ref convert)) return false;
+                configdata.ConvrtToTempSIB1 = convert.Sib1Convert;
+                configdata.ConvrtToTempSIB2 = convert.Sib2Convert;
+
+                TJsonSIBScalingConfig scaling = new TJsonSIBScalingConfig();
+                if (configdata.SutInput1 == "Voltage") ReadSIBVoltConfig(ref scaling);
+                if (configdata.SutInput1 == "Current") ReadSIBmAConfig(ref scaling);
+                if (configdata.SutInput1 == "Voltage" || configdata.SutInput1 == "Current")
+                {
+                    configdata.TempUnitSIB1 = scaling.TUnit1;
+                    configdata.TemperatureLow1 = scaling.TemperatureLow1;
+                    configdata.TemperatureHigh1 = scaling.TemperatureHigh1;
+                    configdata.InputLow1 = scaling.InputLow1;
+                    configdata.InputHigh1 = scaling.InputHigh1;
+                    configdata.LoopPower1 = scaling.LoopPower1;
+                }
+                scaling = new TJsonSIBScalingConfig();
+                if (configdata.SutInput2 == "Voltage") ReadSIBVoltConfig(ref scaling);
+                if (configdata.SutInput2 == "Current") ReadSIBmAConfig(ref scaling);
+                if (configdata.SutInput2 == "Voltage" || configdata.SutInput2 == "Current")
+                {
+                    configdata.TempUnitSIB2 = scaling.TUnit2;
+                    configdata.TemperatureLow2 = scaling.TemperatureLow2;
+                    configdata.TemperatureHigh2 = scaling.TemperatureHigh2;
+                    configdata.InputLow2 = scaling.InputLow2;
+                    configdata.InputHigh2 = scaling.InputHigh2;
+                    configdata.LoopPower2 = scaling.LoopPower2;
+                }
+
+                TJsonSIBRtdConfig rtd = new TJsonSIBRtdConfig();
+                if (configdata.SutInput1 == "RTD" || configdata.SutInput2 == "RTD") ReadSIBRtdConfig(ref rtd);
+                if (configdata.SutInput1 == "RTD")
+                {
+                    configdata.Wires1 = rtd.Wires1;
+                    configdata.SensorType1 = rtd.SensorType1;
+                }
+                if (configdata.SutInput2 == "RTD")
+                {
+                    configdata.Wires2 = rtd.Wires2;
+                    configdata.SensorType2 = rtd.SensorType2;
+                }
+
+                TJsonSIBTCConfig tc = new TJsonSIBTCConfig();
+                if (configdata.SutInput1 == "TC" || configdata.SutInput2 == "TC") ReadSIBTCConfig(ref tc);
+                if (configdata.SutInput1 == "TC")
+                {
+                    configdata.CompensationMode1 = tc.CompensationMode1;
+                    configdata.ManualTemp1 = tc.ManualTemp1;
+                    configdata.TempUnitSIB1 = tc.TUnit1;
+                    configdata.SensorType1 = tc.SensorType1;
+                }
+                if (configdata.SutInput2 == "TC")
+                {
+                    configdata.CompensationMode2 = tc.CompensationMode2;
+                    configdata.ManualTemp2 = tc.ManualTemp2;
+                    configdata.TempUnitSIB2 = tc.TUnit2;
+                    configdata.SensorType2 = tc.SensorType2;
+                }
+                return configdata.SutInput1 != null;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -3496,14 +3569,11 @@ namespace JSONPluginModule
                 writer.Serialize(filx, com);
                 filx.Close();
 
+                // The list is emptied after the file is written, ready for the next build.
                 for (int i = com.Count - 1; i >= 0; i--)
                 {
                     com.RemoveAt(i);
                 }
-
-                // The list is set to null, so a later call on this instance throws when it reaches
-                // com.Add or Duplicate.
-                com = null;
                 return true;
             }
             catch (System.Exception ex)
@@ -3654,7 +3724,8 @@ namespace JSONPluginModule
                     JSonInputBoxSerialPort.RtsEnable = true;
                     JSonInputBoxSerialPort.ReadTimeout = 1000;
                     JSonInputBoxSerialPort.WriteTimeout = 1000;
-                    JSonInputBoxSerialPort.ReceivedBytesThreshold = 1;
+                    // ReceivedBytesThreshold keeps its default of 1: Mono's setter is not implemented
+                    // and throws.
                     JSonInputBoxSerialPort.BaudRate = 115200;
 
                 }

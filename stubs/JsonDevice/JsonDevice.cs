@@ -26,9 +26,28 @@ namespace JsonDevice
 
         public static int Main(string[] args)
         {
-            int port = args.Length > 0 ? int.Parse(args[0]) : 17001;
             string dir = Path.GetDirectoryName(typeof(JsonDevice).Assembly.Location);
             var device = new JsonDevice(JObject.Parse(File.ReadAllText(Path.Combine(dir, "JsonDeviceFactory.json"))));
+            int port = 17001;
+            if (args.Length > 0 && !int.TryParse(args[0], out port))
+            {
+                // a serial line: one end of a pseudo-terminal pair, one stream each way
+                using (var input = new FileStream(args[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var output = new FileStream(args[0], FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+                {
+                    Console.WriteLine("JSON calibrator stand-in listening on " + args[0]);
+                    try
+                    {
+                        device.Serve(input, output);
+                    }
+                    catch (IOException)
+                    {
+                        // the other end of the pair is gone
+                    }
+                }
+                return 0;
+            }
+
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Console.WriteLine("JSON calibrator stand-in listening on 127.0.0.1:" + port);
@@ -38,7 +57,7 @@ namespace JsonDevice
                 {
                     try
                     {
-                        device.Serve(client.GetStream());
+                        device.Serve(client.GetStream(), client.GetStream());
                     }
                     catch (IOException)
                     {
@@ -48,14 +67,15 @@ namespace JsonDevice
             }
         }
 
-        public void Serve(Stream stream)
+        public void Serve(Stream input, Stream output)
         {
             string request;
-            while ((request = ReadObject(stream)) != null)
+            while ((request = ReadObject(input)) != null)
             {
                 string reply = Answer(JObject.Parse(request)).ToString(Formatting.None);
                 byte[] bytes = Encoding.ASCII.GetBytes(reply);
-                stream.Write(bytes, 0, bytes.Length);
+                output.Write(bytes, 0, bytes.Length);
+                output.Flush();
             }
         }
 
@@ -108,12 +128,14 @@ namespace JsonDevice
             var reply = new JObject { ["GetResponse"] = name };
             if (record == null)
             {
-                reply["Error"] = name + " not found";
+                reply["Error"] = 107;
                 return reply;
             }
-            if (name == "LiveSensors")
+            if (name == "LiveSensors" || name == "InternData")
                 FollowSetTemperature(record);
             int sibPort = request["SibPort"] != null ? (int)request["SibPort"] : 0;
+            foreach (string selector in Selectors.Where(sel => request[sel] != null))
+                reply[selector] = request[selector].DeepClone();
             foreach (JProperty field in record.Properties())
             {
                 // a read of one input-board port answers that port alone
@@ -126,12 +148,20 @@ namespace JsonDevice
         }
 
         /// <summary>The block has settled: each sensor reads a few hundredths around the set temperature.</summary>
-        private void FollowSetTemperature(JObject live)
+        private void FollowSetTemperature(JObject readings)
         {
             double set = double.Parse((string)m_State["SetTemperature"]["SetTemperature"]["Value"], System.Globalization.CultureInfo.InvariantCulture);
-            string[] sensors = { "READ", "TRUE", "SENSOR1", "SENSOR2", "XDIFF" };
-            for (int i = 0; i < sensors.Length; i++)
-                live[sensors[i]]["Input"]["TemperatureValue"]["Value"] = (set + 0.01 * (i - 2)).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            int i = 0;
+            foreach (JObject sensor in readings.Properties().Select(p => p.Value).OfType<JObject>())
+            {
+                var input = sensor.GetValue("Input", StringComparison.OrdinalIgnoreCase) as JObject;
+                JToken temperature = input == null ? null : input.GetValue("TemperatureValue", StringComparison.OrdinalIgnoreCase);
+                if (temperature is JObject)
+                {
+                    temperature["Value"] = (set + 0.01 * (i++ - 2)).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    temperature["Unit"] = "CEL";
+                }
+            }
         }
 
         private JObject Set(string name, JObject request)
@@ -139,12 +169,45 @@ namespace JsonDevice
             // in local mode the front panel has the calibrator: only the mode itself may be written
             if (name != "Mode" && (string)m_State["Mode"]["Mode"] == "Local")
                 return new JObject { ["Error"] = 100 };
+            if (name == "WorkOrder" || name == "DeleteWorkOrder" || name == "DeleteWorkOrderResult")
+                return EditWorkOrders(name, request);
             string key = Key(name, request);
             var record = m_State[key] as JObject;
             if (record == null)
                 m_State[key] = record = new JObject();
             foreach (JProperty field in request.Properties().Where(p => p.Name != "SET" && !Selectors.Contains(p.Name)))
-                record[field.Name] = field.Value.DeepClone();
+            {
+                // a field is the same field whatever the case of its name
+                JProperty stored = record.Properties().FirstOrDefault(p => string.Equals(p.Name, field.Name, StringComparison.OrdinalIgnoreCase));
+                if (stored != null)
+                    stored.Value = field.Value.DeepClone();
+                else
+                    record[field.Name] = field.Value.DeepClone();
+            }
+            return new JObject { ["SetResponse"] = name };
+        }
+
+        /// <summary>The list of work orders: one is added, one deleted, or the results of one deleted.</summary>
+        private JObject EditWorkOrders(string name, JObject request)
+        {
+            var orders = (JArray)m_State["ListWorkOrders"]["WorkOrders"];
+            if (name == "WorkOrder")
+            {
+                JToken added = request["WorkOrder"];
+                var steps = added["Procedure"] as JObject;
+                orders.Add(new JObject
+                {
+                    ["WorkOrder_GUID"] = added["GUID"], ["TestType"] = added["TestType"], ["ID"] = added["ID"], ["ResultCounter"] = 0,
+                    ["Steps"] = steps != null && steps["Steps"] is JArray ? ((JArray)steps["Steps"]).Count : 0
+                });
+                return new JObject { ["SetResponse"] = name };
+            }
+            string id = (string)(request["GUID"] ?? request["WorkOrder_GUID"]);
+            JToken order = orders.FirstOrDefault(o => string.Equals((string)o["WorkOrder_GUID"], id, StringComparison.OrdinalIgnoreCase));
+            if (order == null)
+                return new JObject { ["Error"] = 101 };
+            if (name == "DeleteWorkOrder")
+                order.Remove();
             return new JObject { ["SetResponse"] = name };
         }
     }

@@ -99,7 +99,7 @@ namespace Cyrivik.Zalmerio350.Communication
             Telegram command;
             // LogOn, LogOff and IsLoggedOn are created bare only when no arguments follow. With
             // arguments they reach the generic check below and are rejected there unless they
-            // derive from TelegramValue<>.
+            // derive from TelegramValue<>. LogOn and LogOff are calls.
             if((commandType == typeof(LogOn) || commandType == typeof(LogOff) || commandType == typeof(IsLoggedOn)) && args.Length == 1){
                 command = (Telegram)Activator.CreateInstance(commandType);
             }else if(IsTypeDerivedFromGenericType(commandType, typeof(TelegramValue<>))){
@@ -195,8 +195,8 @@ namespace Cyrivik.Zalmerio350.Communication
 			// A null command never reaches this point, because every path above either assigns
 			// command or throws.
 			if (command != null) {
-				command.TelegramType = isGetCommand ?
-					TelegramCommandType.GetRequest : TelegramCommandType.SetRequest;
+				command.TelegramType = isGetCommand ? TelegramCommandType.GetRequest :
+					(command is LogOn || command is LogOff) ? TelegramCommandType.CallRequest : TelegramCommandType.SetRequest;
                 command.ProtocolVersion = 1;
                 // The pre-increment makes the first request numbered 1. The counter lives per
                 // instance and is never reset.

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Cyrivik.Zalmerio350.App.Engine.Managers;
 using Cyrivik.Zalmerio350.Communication;
 using Cyrivik.Zalmerio350.Communication.JCDAO;
 using Cyrivik.Zalmerio350.Communication.Telegrams;
@@ -22,14 +23,31 @@ namespace ZalmerioDevice
         private readonly ZalmerioCom m_Com = new ZalmerioCom();
         private readonly Dictionary<Type, Telegram> m_State = Factory.State().Select(Factory.Complete).ToDictionary(t => t.GetType());
         private readonly Dictionary<Type, XmlSerializer> m_Serializers = new Dictionary<Type, XmlSerializer>();
+        private readonly DateTime m_Started = DateTime.UtcNow;
+        private readonly bool m_IsPTC;
 
-        public bool Start(int port)
+        /// <summary>A calibrator of that model; a PTC (model 5000 and up) has no XDIFF input.</summary>
+        public Device(int modelId)
         {
-            m_Com.SetupTransportLayer(new ZalmerioCommunicationSettings
-            {
-                TransportType = ZalmerioCommunicationSettings.TransportLayerType.TCPIP,
-                IPSettings = new TCPIPSettingsType { IP = "127.0.0.1", Port = port, TCPIPType = TCPIPSettingsType.TCPIPEndType.Server }
-            });
+            ((CalibratorDevice)m_State[typeof(CalibratorDevice)]).Value.ModelId = modelId;
+            m_IsPTC = modelId >= 5000;
+        }
+
+        /// <summary>Listens on that TCP port of this machine, or, for a path, on that serial line.</summary>
+        public bool Start(string portOrPath)
+        {
+            int port;
+            m_Com.SetupTransportLayer(int.TryParse(portOrPath, out port)
+                ? new ZalmerioCommunicationSettings
+                {
+                    TransportType = ZalmerioCommunicationSettings.TransportLayerType.TCPIP,
+                    IPSettings = new TCPIPSettingsType { IP = "127.0.0.1", Port = port, TCPIPType = TCPIPSettingsType.TCPIPEndType.Server }
+                }
+                : new ZalmerioCommunicationSettings
+                {
+                    TransportType = ZalmerioCommunicationSettings.TransportLayerType.COM,
+                    COMSettings = new COMSettingsType { PortNameSetting = portOrPath, BaudSetting = ZalmerioCommunicationSettings.DefaultBaudRate }
+                });
             m_Com.OnTelegramReceived += OnTelegramReceived;
             return m_Com.Open();
         }
@@ -56,7 +74,11 @@ namespace ZalmerioDevice
             switch (request.TelegramType)
             {
                 case TelegramCommandType.GetRequest:
-                    Telegram stored = Get(request.GetType());
+                    if (m_IsPTC && Restricted(request.GetType()))
+                        return Failed(request, "A PTC has no XDIFF input");
+                    if (request is CalibratorUptime)
+                        ((CalibratorUptime)request).Value = DateTime.UtcNow - m_Started;
+                    Telegram stored = request is CalibratorUptime ? request : Get(request.GetType());
                     if (stored == null)
                         return Failed(request, "The calibrator holds no " + request.GetType().Name);
                     stored.TelegramType = TelegramCommandType.GetResponse;
@@ -71,6 +93,10 @@ namespace ZalmerioDevice
                     }
                     if (request is SETTemperature)
                         events.Add(new SETTemperatureChanged());
+                    if (request is RibXREFPort)
+                        events.Add(new RibXREFPortChanged());
+                    if (request is RibXDIFFPort)
+                        events.Add(new RibXDIFFPortChanged());
                     request.TelegramType = TelegramCommandType.SetResponse;
                     return request;
                 case TelegramCommandType.CallRequest:
@@ -104,7 +130,127 @@ namespace ZalmerioDevice
                 return Protect(new FrequencyProtection { Value = ((SetFrequencyProtection)request).Value.Value }, ((SetFrequencyProtection)request).Value.Code);
             if (request is WorkorderAdd || request is WorkorderDelete || request is DeleteAllWorkorderResults || request is WorkorderDeleteResult)
                 return EditWorkorders(request);
+            if (request is CalibratorTimeToUtc)
+                return new TelegramValue<DateTime> { Value = TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(((CalibratorTimeToUtc)request).Value, DateTimeKind.Unspecified), Zone()) };
+            if (request is CalibratorTimeFromUtc)
+                return new TelegramValue<DateTime> { Value = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(((CalibratorTimeFromUtc)request).Value, DateTimeKind.Utc), Zone()) };
+            if (request is SaveSettings || request is LoadSettings || request is SetFactoryDefaults)
+                return Settings(request);
+            if (request is CalibrationTestCommand)
+            {
+                Test(((CalibrationTestCommand)request).Value);
+                events.Add(new CalibrationTestStatusChanged());
+            }
+            if (request is SetupPartialWorkOrder)
+            {
+                WorkOrderInfo order = ((SetupPartialWorkOrder)request).Value;
+                if (order.UniqueID == Guid.Empty)
+                    order.UniqueID = Guid.NewGuid();
+                Set(new CurrentWorkOrder { Value = order.UniqueID });
+                return new TelegramValue<WorkOrderInfo> { Value = order };
+            }
             return request;
+        }
+
+        private static bool Restricted(Type type)
+        {
+            var restriction = (TelegramRestrictedAttribute)Attribute.GetCustomAttribute(type, typeof(TelegramRestrictedAttribute));
+            return restriction != null && restriction.PTCRestricted;
+        }
+
+        /// <summary>The time zone the calibrator is set to, by its name.</summary>
+        private TimeZoneInfo Zone()
+        {
+            return TimeZoneInfo.FindSystemTimeZoneById(((CalibratorTimeZone)Get(typeof(CalibratorTimeZone))).Value.ZoneName);
+        }
+
+        /// <summary>The settings a slot keeps, each with the telegram that carries it.</summary>
+        private Telegram[] SettingsOf(CalibratorConfigData config)
+        {
+            return new Telegram[]
+            {
+                new TemperatureUnit { Value = config.TemperatureUnit },
+                new NumberOfSetDecimals { Value = config.SETNumDecimals },
+                new NumberOfTrueDecimals { Value = config.TRUENumDecimals },
+                new NumberOfReadDecimals { Value = config.READNumDecimals },
+                new NumberOfSensorDecimals { Value = config.SENSORNumDecimals },
+                new SibPort { Value = config.SibPort },
+                new StabilitySetup { Value = config.Stability },
+                new UseExternalReferenceSensor { Value = config.UseExternalReferenceSensor },
+                new EnableSetFollowsXREF { Value = config.EnableSetFollowsXREF },
+                new EnableSetFollowsXDIFF { Value = config.EnableSetFollowsXDIFF },
+            };
+        }
+
+        private T Value<T>(Type type)
+        {
+            return ((TelegramValue<T>)Get(type)).Value;
+        }
+
+        /// <summary>Saves the settings into a slot, loads them from one, or goes back to the factory settings.</summary>
+        private Telegram Settings(Telegram request)
+        {
+            var slots = Value<SettingsInfo[]>(typeof(SettingsList)).ToList();
+            if (request is SaveSettings)
+            {
+                int slot = ((SaveSettings)request).Value;
+                while (slots.Count <= slot)
+                    slots.Add(new SettingsInfo { Settings = new CalibratorConfigData() });
+                slots[slot] = new SettingsInfo
+                {
+                    SaveTime = DateTime.UtcNow,
+                    Settings = new CalibratorConfigData
+                    {
+                        TemperatureUnit = Value<TemperatureUnitType>(typeof(TemperatureUnit)),
+                        SETNumDecimals = Value<int>(typeof(NumberOfSetDecimals)),
+                        TRUENumDecimals = Value<int>(typeof(NumberOfTrueDecimals)),
+                        READNumDecimals = Value<int>(typeof(NumberOfReadDecimals)),
+                        SENSORNumDecimals = Value<int>(typeof(NumberOfSensorDecimals)),
+                        SibPort = Value<SensorType>(typeof(SibPort)),
+                        Stability = Value<StabilitySetupInfo>(typeof(StabilitySetup)),
+                        UseExternalReferenceSensor = Value<bool>(typeof(UseExternalReferenceSensor)),
+                        EnableSetFollowsXREF = Value<bool>(typeof(EnableSetFollowsXREF)),
+                        EnableSetFollowsXDIFF = Value<bool>(typeof(EnableSetFollowsXDIFF)),
+                    }
+                };
+                Set(new SettingsList { Value = slots.ToArray() });
+                return request;
+            }
+            if (request is LoadSettings)
+            {
+                int slot = ((LoadSettings)request).Value;
+                if (slot < 0 || slot >= slots.Count)
+                    return Failed(request, "No settings in slot " + slot);
+                foreach (Telegram setting in SettingsOf(slots[slot].Settings))
+                    Set(setting);
+                return request;
+            }
+            foreach (Telegram setting in Factory.State().Where(t => SettingsOf(new CalibratorConfigData()).Any(s => s.GetType() == t.GetType())))
+                Set(Factory.Complete(setting));
+            return request;
+        }
+
+        /// <summary>A calibration test: start runs it from step 1, next and previous move, stop ends it.</summary>
+        private void Test(CalibrationTestCmd command)
+        {
+            var status = Value<CalibrationTestStatus>(typeof(Status));
+            switch (command)
+            {
+                case CalibrationTestCmd.Start:
+                    status.State = CalibrationTestState.Running;
+                    status.Step = 1;
+                    break;
+                case CalibrationTestCmd.Next:
+                    status.Step++;
+                    break;
+                case CalibrationTestCmd.Prev:
+                    status.Step = Math.Max(1, status.Step - 1);
+                    break;
+                case CalibrationTestCmd.Stop:
+                    status.State = CalibrationTestState.Stopped;
+                    break;
+            }
+            Set(new Status { Value = status });
         }
 
         /// <summary>A protected setting is taken only with the device's access code; the answer says whether it was.</summary>

@@ -65,6 +65,27 @@ namespace ZalmerioDevice
                 new MainsFrequency { Value = MainsFrequencyType.Only50Hz },
                 new CountryProtection { Value = 1 },
                 new AccessCode { Value = 1234 },
+                new CalibrationCheckInterval { Value = 12 },
+                new CalibratorTimeZone { Value = new aTimeZoneInfo { ZoneName = "Europe/Copenhagen", ZoneID = 1, UseDaylightTimeSaving = true } },
+                new CalibratorAllTimeZones
+                {
+                    Value = new[]
+                    {
+                        new aTimeZoneInfo { ZoneName = "UTC", ZoneID = 0 },
+                        new aTimeZoneInfo { ZoneName = "Europe/Copenhagen", ZoneID = 1, UseDaylightTimeSaving = true },
+                        new aTimeZoneInfo { ZoneName = "America/New_York", ZoneID = 2, UseDaylightTimeSaving = true },
+                    }
+                },
+                new SUTSensorList
+                {
+                    Value = new[]
+                    {
+                        new Sensor { ID = "PT100-01", Name = "Pt100 probe", Type = SensorType.RTD },
+                        new Sensor { ID = "TCK-02", Name = "Type K thermocouple", Type = SensorType.TC },
+                    }
+                },
+                new SensorUnderTest { Value = "PT100-01" },
+                new SensorVisible { Value = true },
                 new FPSCRegulationFactors { Value = new FPSCRegulationFactorsInfo { F1 = 1.0, F2 = 0.5, F3 = 0.25, F4 = 0.125 } },
                 new SibTCPort { Value = new PortSibTCInfo { SensorType = "K", ColdJunction = new ColdJunctionCompensationInfo { Mode = ColdJunctionCompensationInfo.CompensationMode.Automatic, ManualTemp = C(0) } } },
                 new RibXREFPort
@@ -126,7 +147,7 @@ namespace ZalmerioDevice
         {
             Type type = telegram.GetType();
             PropertyInfo value = type.GetProperty("Value");
-            if (value != null && value.PropertyType != typeof(TimeZoneInfo) && value.PropertyType != typeof(TimeZoneInfo[]))
+            if (value != null)
                 value.SetValue(telegram, Zero(value.PropertyType, value.GetValue(telegram), 0));
             return telegram;
         }

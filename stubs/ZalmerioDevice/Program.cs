@@ -9,15 +9,17 @@ namespace ZalmerioDevice
     {
         public static int Main(string[] args)
         {
-            int port = args.Length > 0 ? int.Parse(args[0]) : 17001;
+            // the TCP port or the serial line, and the model: 4125 (an RTC) unless another is given
+            string port = args.Length > 0 ? args[0] : "17001";
+            int model = args.Length > 1 ? int.Parse(args[1]) : 4125;
             System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.ConsoleTraceListener());
-            var device = new Device();
+            var device = new Device(model);
             if (!device.Start(port))
             {
-                Console.Error.WriteLine("cannot listen on port " + port);
+                Console.Error.WriteLine("cannot listen on " + port);
                 return 1;
             }
-            Console.WriteLine("telegram calibrator stand-in listening on port " + port);
+            Console.WriteLine("telegram calibrator stand-in listening on " + port);
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

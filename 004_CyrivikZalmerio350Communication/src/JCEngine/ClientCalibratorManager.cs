@@ -115,7 +115,7 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine
             return Client.SubmitCallRequestTelegram<DateTime>(new CalibratorTimeFromUtc { Value = utcTime });
         }
 
-        public TimeZoneInfo[] CalibratorAllTimeZones
+        public aTimeZoneInfo[] CalibratorAllTimeZones
         {
             get { return Client.SubmitGetRequestTelegram<CalibratorAllTimeZones>().Value; }
         }
@@ -124,7 +124,7 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine
         /// Setting a zone that the device does not list in CalibratorAllTimeZones is up to the
         /// device to accept or reject.
         /// </summary>
-        public TimeZoneInfo CalibratorTimeZone
+        public aTimeZoneInfo CalibratorTimeZone
         {
             get { return Client.SubmitGetRequestTelegram<CalibratorTimeZone>().Value; }
 

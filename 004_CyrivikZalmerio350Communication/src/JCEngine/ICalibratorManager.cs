@@ -95,13 +95,13 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine
         /// Returns Zalmerio available timezone information along with conversion to computer time 
         /// </summary>        
         [InterfaceStatus(InterfaceStatusAttribute.Status.NotDone, Priority.P4, "-", InterfaceStatusAttribute.UIStatus.NotImplemented)]
-        TimeZoneInfo[] CalibratorAllTimeZones { get; }
+        aTimeZoneInfo[] CalibratorAllTimeZones { get; }
 
         /// <summary>
         /// Property-Method to Get and Set the Zalmerio time zone
         /// </summary>        
         [InterfaceStatus(InterfaceStatusAttribute.Status.NotDone, Priority.P4, "-", InterfaceStatusAttribute.UIStatus.NotImplemented)]
-        TimeZoneInfo CalibratorTimeZone { get; set; }
+        aTimeZoneInfo CalibratorTimeZone { get; set; }
 
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.CalibratorManager
     /// Returns a collection of all TimeZones available in Calibrator
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class CalibratorAllTimeZones : TelegramValue<TimeZoneInfo[]>
+    public class CalibratorAllTimeZones : TelegramValue<aTimeZoneInfo[]>
     {
     }
 
@@ -75,7 +75,7 @@ namespace Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.CalibratorManager
     /// Returns the currently set time zone of the calibrator.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class CalibratorTimeZone : TelegramValue<TimeZoneInfo>
+    public class CalibratorTimeZone : TelegramValue<aTimeZoneInfo>
     {
     }
 

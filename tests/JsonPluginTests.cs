@@ -22,7 +22,7 @@ namespace Calibrators.Tests
     }
 
     /// <summary>005's plug-in as the host calls it, against the JSON calibrator stand-in.</summary>
-    public class JsonPluginTests : IClassFixture<JsonDeviceFixture>, IDisposable
+    public partial class JsonPluginTests : IClassFixture<JsonDeviceFixture>, IDisposable
     {
         private readonly string m_Dir = TestDir.Create();
         private readonly IJSONInterface m_Plugin = new JSONInterfaceClient();
@@ -123,26 +123,8 @@ namespace Calibrators.Tests
     }
 
     /// <summary>005's remaining jobs against the JSON calibrator stand-in.</summary>
-    public class JsonPluginJobTests : IClassFixture<JsonDeviceFixture>, IDisposable
+    public partial class JsonPluginTests
     {
-        private readonly string m_Dir = TestDir.Create();
-        private readonly IJSONInterface m_Plugin = new JSONInterfaceClient();
-
-        public JsonPluginJobTests()
-        {
-            Assert.True(m_Plugin.OpenByTCPIP("127.0.0.1"));
-            var id = new TCalibId();
-            Assert.True(m_Plugin.Logon(ref id));
-            m_Plugin.SetMode(2);
-        }
-
-        public void Dispose()
-        {
-            m_Plugin.Close();
-            m_Plugin.Dispose();
-            TestDir.Leave(m_Dir);
-        }
-
         [Fact]
         public void LiveReadingsFollowTheSetTemperature()
         {

@@ -8,25 +8,8 @@ using Xunit;
 namespace Calibrators.Tests
 {
     /// <summary>006's remaining jobs, each a write and its read-back against the telegram calibrator stand-in.</summary>
-    public class ZalmerioPluginJobTests : IClassFixture<ZalmerioDeviceFixture>, IDisposable
+    public partial class ZalmerioPluginTests
     {
-        private readonly string m_Dir = TestDir.Create();
-        private readonly IZalmerioInterface m_Plugin = new ZalmerioInterfaceClient();
-
-        public ZalmerioPluginJobTests()
-        {
-            Assert.True(m_Plugin.Open());
-            Assert.Equal(1, m_Plugin.Remote_2(true, 1));
-        }
-
-        public void Dispose()
-        {
-            m_Plugin.Close();
-            m_Plugin.Dispose();
-            Thread.Sleep(300);
-            TestDir.Leave(m_Dir);
-        }
-
         [Fact]
         public void LimitsSlopeUnitAndResolution()
         {
@@ -161,6 +144,7 @@ namespace Calibrators.Tests
             Assert.True(m_Plugin.WriteStirrer_111(75));
             Assert.Equal(75, m_Plugin.ReadStirrer_110());
             Assert.Equal("643210-99", m_Plugin.WriteSerialNo_9("643210-99"));
+            m_Plugin.WriteSerialNo_9("643210-01");
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Calibrators.Tests
     }
 
     /// <summary>006's plug-in as the host calls it, against the telegram calibrator stand-in.</summary>
-    public class ZalmerioPluginTests : IClassFixture<ZalmerioDeviceFixture>, IDisposable
+    public partial class ZalmerioPluginTests : IClassFixture<ZalmerioDeviceFixture>, IDisposable
     {
         private readonly string m_Dir = TestDir.Create();
         private readonly IZalmerioInterface m_Plugin = new ZalmerioInterfaceClient();

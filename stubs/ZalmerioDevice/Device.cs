@@ -76,9 +76,7 @@ namespace ZalmerioDevice
                 case TelegramCommandType.GetRequest:
                     if (m_IsPTC && Restricted(request.GetType()))
                         return Failed(request, "A PTC has no XDIFF input");
-                    if (request is CalibratorUptime)
-                        ((CalibratorUptime)request).Value = DateTime.UtcNow - m_Started;
-                    Telegram stored = request is CalibratorUptime ? request : Get(request.GetType());
+                    Telegram stored = Get(request.GetType());
                     if (stored == null)
                         return Failed(request, "The calibrator holds no " + request.GetType().Name);
                     stored.TelegramType = TelegramCommandType.GetResponse;
@@ -225,7 +223,8 @@ namespace ZalmerioDevice
                     Set(setting);
                 return request;
             }
-            foreach (Telegram setting in Factory.State().Where(t => SettingsOf(new CalibratorConfigData()).Any(s => s.GetType() == t.GetType())))
+            var kept = new HashSet<Type>(SettingsOf(new CalibratorConfigData()).Select(setting => setting.GetType()));
+            foreach (Telegram setting in Factory.State().Where(t => kept.Contains(t.GetType())))
                 Set(Factory.Complete(setting));
             return request;
         }
@@ -295,7 +294,7 @@ namespace ZalmerioDevice
             return reply;
         }
 
-        /// <summary>A copy of the stored telegram of that class, or null; live readings follow the set temperature.</summary>
+        /// <summary>A copy of the stored telegram of that class, or null; the uptime counts and live readings follow the set temperature.</summary>
         private Telegram Get(Type type)
         {
             Telegram stored;
@@ -308,6 +307,9 @@ namespace ZalmerioDevice
                 m_State[type] = stored;
             }
             Telegram copy = Copy(stored);
+            var uptime = copy as CalibratorUptime;
+            if (uptime != null)
+                uptime.Value = DateTime.UtcNow - m_Started;
             var live = copy as LiveSensors;
             if (live != null)
             {

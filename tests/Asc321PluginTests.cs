@@ -58,10 +58,10 @@ namespace Calibrators.Tests
             TestDir.Leave(m_Dir);
         }
 
-        private void WriteDownloadFile(string ident)
+        private void WriteDownloadFile(string ident, string moreInfo = "")
         {
             File.WriteAllText(Path.Combine(m_Dir, "XmlWorkorderDownLoad_ASC.xml"),
-                "<AscWorkorder><GeneralInfo><Ident Seq=\"1\" Val=\"" + ident + "\"/><Operator Seq=\"4\" Val=\"J Smith\"/></GeneralInfo>" +
+                "<AscWorkorder><GeneralInfo><Ident Seq=\"1\" Val=\"" + ident + "\"/><Operator Seq=\"4\" Val=\"J Smith\"/>" + moreInfo + "</GeneralInfo>" +
                 "<Output><OutputUnitType Seq=\"19\" Val=\"mA\"/></Output>" +
                 "<Ranges><InputLow Seq=\"25\" Val=\"0\"/><InputHigh Seq=\"26\" Val=\"100\"/><OutputLow Seq=\"27\" Val=\"4\"/><OutputHigh Seq=\"28\" Val=\"20\"/></Ranges>" +
                 "<AscProcedureInfo><StepsCount Seq=\"33\" Val=\"2\"/><AscSteps><AscStep Seq=\"34\" Val=\"0\"/><AscStep Seq=\"35\" Val=\"100\"/></AscSteps></AscProcedureInfo></AscWorkorder>");
@@ -89,6 +89,7 @@ namespace Calibrators.Tests
             Assert.Equal(10, slots.SlotsFree);
             Assert.Equal(1, slots.FirstFree);
             Assert.Equal("10", Load("XmlWorkordersFree_ASC.xml").SelectSingleNode("//AvailableSlots").InnerText);
+            Assert.Contains("<FirstFreeSlot>1</FirstFreeSlot>", File.ReadAllText(Path.Combine(m_Dir, "XmlWorkordersFree_ASC.xml")));
         }
 
         [Fact]
@@ -111,11 +112,15 @@ namespace Calibrators.Tests
         [Fact]
         public void UploadWritesSetupAndResults()
         {
+            WriteDownloadFile("TT-200", "<Manufacturer Seq=\"2\" Val=\"Vexa Instruments\"/>");
+            Assert.Equal(0, m_Plugin.Download_Workorder());
             WriteDownloadFile("TT-201");
             Assert.Equal(0, m_Plugin.Download_Workorder());
-            Assert.Equal(0, m_Plugin.Upload_Workorder(1));
+            Assert.Equal(0, m_Plugin.Upload_Workorder(2));
             XmlDocument upload = Load("XmlWorkorderUpLoad_ASC.xml");
             Assert.Equal("TT-201", upload.SelectSingleNode("//Ident").Attributes["Val"].Value);
+            // the second order carries none of the first order's fields
+            Assert.Equal("", upload.SelectSingleNode("//Manufacturer[@Seq='2']").Attributes["Val"].Value);
             XmlNode asFound = upload.SelectSingleNode("//AsFound/DeviceRead/AscReadStep[@Seq='172']");
             Assert.Equal("20.016", asFound.Attributes["Val"].Value);
             Assert.Equal("mA", asFound.Attributes["Res"].Value);

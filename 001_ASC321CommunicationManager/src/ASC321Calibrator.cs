@@ -231,16 +231,12 @@ namespace ASC321CommunicationManager
                 {
                     _CurrentTelegram = ASC321WorkOrderTelegram.Download;
                     _Command.Clear();
-                    if (_WorkOrderDataList == null)
-                    {
-                        _WorkOrderDataList = new List<Asc321Workorder>();
-                        // The field table must exist before ReadDownloadWorkorder, because the XML
-                        // values are stored by index into it.
-                        FillWorkorderDataList();
-                    }
-                    // Values are merged into the existing table. Fields absent from the XML keep
-                    // whatever an earlier download or upload left there. Without a readable file
-                    // nothing is sent.
+                    _WorkOrderDataList = new List<Asc321Workorder>();
+                    // The field table must exist before ReadDownloadWorkorder, because the XML
+                    // values are stored by index into it.
+                    FillWorkorderDataList();
+                    // Each download starts from the empty table, so fields absent from the XML go
+                    // out empty. Without a readable file nothing is sent.
                     if (!ReadDownloadWorkorder())
                         return -1;
                     // Only the first 81 fields (sequences 1–81) are sent on download. Result
@@ -931,7 +927,7 @@ namespace ASC321CommunicationManager
             {
                 // An empty reply makes this index throw. The exception is logged, and neither the
                 // file nor FreeSlotsStatus is updated.
-                string[] sResponse = _ResponseData[0].Split(' ');
+                string[] sResponse = _ResponseData[0].TrimEnd('\r').Split(' ');
 
                 xDoc.LoadXml("<Workorderfree xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" Seq=\"3\"> </Workorderfree>");
                 XmlElement xRootNode = xDoc.DocumentElement;

@@ -56,6 +56,9 @@ namespace Calibrators.Tests
             Assert.Equal("America/New_York", calibrator.CalibratorTimeZone.ZoneName);
             Assert.Equal(new DateTime(2026, 7, 1, 8, 0, 0), calibrator.CalibratorTimeFromUtc(new DateTime(2026, 7, 1, 12, 0, 0)));
             calibrator.CalibratorTimeZone = zones[1];
+            TimeSpan uptime = calibrator.CalibratorUptime;
+            Thread.Sleep(200);
+            Assert.True(calibrator.CalibratorUptime > uptime && uptime > TimeSpan.Zero);
         }
 
         [Fact]

@@ -171,15 +171,17 @@ namespace Calibrators.Tests
             const string key = @"SYSTEM\CurrentControlSet\Enum\USB\VID_1FA2&PID_0064";
             using (var port = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(key + @"\5&1\Device Parameters"))
                 port.SetValue("PortName", "COM5");
+            string list = AppDomain.CurrentDomain.BaseDirectory + "UsbDevList.xml";
             try
             {
                 Assert.True(m_Plugin.BuildUsbDeviceList_400());
                 Assert.True(m_Plugin.BuildUsbDeviceList_400());
-                Assert.True(File.Exists(AppDomain.CurrentDomain.BaseDirectory + "UsbDevList.xml"));
+                Assert.True(File.Exists(list));
             }
             finally
             {
                 Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(key);
+                File.Delete(list);
             }
         }
     }

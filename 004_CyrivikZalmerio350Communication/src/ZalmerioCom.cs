@@ -73,7 +73,11 @@ namespace Cyrivik.Zalmerio350.Communication
             // link returns false.
             if (!m_RunSender && !m_RunReceiver)
             {
-                // Close disposes the semaphore, so each open starts with a new one.
+                // Close disposes the semaphore, so each open starts with a new one, and with an
+                // empty queue: a package the earlier link left unsent has no count in the new
+                // semaphore and would hold back the one queued after it.
+                lock (m_OutQueue)
+                    m_OutQueue.Clear();
                 m_OutQueueCESemaphore = new CESemaphore();
                 m_Disposed = false;
                 // COM links get 5 retries, so up to 6 open attempts are made 200 ms apart. TCP/IP

@@ -82,6 +82,8 @@ namespace ZalmerioDevice
                     stored.TelegramType = TelegramCommandType.GetResponse;
                     return stored;
                 case TelegramCommandType.SetRequest:
+                    if (request is CalibratorTimeZone && Zone(((CalibratorTimeZone)request).Value.ZoneName) == null)
+                        return Failed(request, "No time zone " + ((CalibratorTimeZone)request).Value.ZoneName);
                     Set(request);
                     if (request is SerialNumber)
                     {
@@ -159,7 +161,20 @@ namespace ZalmerioDevice
         /// <summary>The time zone the calibrator is set to, by its name.</summary>
         private TimeZoneInfo Zone()
         {
-            return TimeZoneInfo.FindSystemTimeZoneById(((CalibratorTimeZone)Get(typeof(CalibratorTimeZone))).Value.ZoneName);
+            return Zone(((CalibratorTimeZone)Get(typeof(CalibratorTimeZone))).Value.ZoneName);
+        }
+
+        /// <summary>The system's time zone of that name, or null where the system knows none.</summary>
+        private static TimeZoneInfo Zone(string name)
+        {
+            try
+            {
+                return TimeZoneInfo.FindSystemTimeZoneById(name);
+            }
+            catch (TimeZoneNotFoundException)
+            {
+                return null;
+            }
         }
 
         /// <summary>The settings a slot keeps, each with the telegram that carries it.</summary>
@@ -192,6 +207,8 @@ namespace ZalmerioDevice
             if (request is SaveSettings)
             {
                 int slot = ((SaveSettings)request).Value;
+                if (slot < 0)
+                    return Failed(request, "No settings in slot " + slot);
                 while (slots.Count <= slot)
                     slots.Add(new SettingsInfo { Settings = new CalibratorConfigData() });
                 slots[slot] = new SettingsInfo
@@ -309,7 +326,7 @@ namespace ZalmerioDevice
             Telegram copy = Copy(stored);
             var uptime = copy as CalibratorUptime;
             if (uptime != null)
-                uptime.Value = DateTime.UtcNow - m_Started;
+                uptime.Value = (DateTime.UtcNow - m_Started).Ticks;
             var live = copy as LiveSensors;
             if (live != null)
             {

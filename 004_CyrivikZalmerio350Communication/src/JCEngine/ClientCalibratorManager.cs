@@ -87,7 +87,7 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine
 
         public TimeSpan CalibratorUptime
         {
-            get { return Client.SubmitGetRequestTelegram<CalibratorUptime>().Value; }
+            get { return TimeSpan.FromTicks(Client.SubmitGetRequestTelegram<CalibratorUptime>().Value); }
         }
 
         /// <summary>

@@ -32,10 +32,11 @@ namespace Cyrivik.Zalmerio350.Communication.Telegrams.JCAPI.CalibratorManager
     }
 
     /// <summary>
-    /// Returns the runtime of the current calibrator session.
+    /// Returns the runtime of the current calibrator session, in ticks: XmlSerializer writes a
+    /// TimeSpan as an empty element.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class CalibratorUptime : TelegramValue<TimeSpan>
+    public class CalibratorUptime : TelegramValue<long>
     {
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using ClassJSONModule;
@@ -135,6 +134,7 @@ namespace Calibrators.Tests
             Assert.Equal(40.01, sensor2.TempValue, 6);
             Assert.Equal(109.35, sensor2.CJCInputValue, 6);
             Assert.Equal(2, sensor2.SetTempDecimals);
+            Assert.True(sensor2.SwState);
             var xdiff = new TJsonLiveSensorDataInfo();
             m_Plugin.LiveSensors(ref xdiff, 4);
             Assert.Equal("XDIFF", xdiff.Name);
@@ -202,6 +202,13 @@ namespace Calibrators.Tests
             m_Plugin.ReadXDiffCoefProbe(ref xdiff);
             Assert.Equal(0.5, xdiff.Excitation);
             Assert.Equal(0.02, xdiff.Selfheating);
+            xdiff.Sens_ElecSigType = 4;
+            xdiff.Sens_MapMeth = 1;
+            xdiff.Sens_CJ_ONOFF = 1;
+            Assert.True(m_Plugin.WriteXDiffCoefProbe(xdiff));
+            var xdiffBack = new TJSonTedsData();
+            m_Plugin.ReadXDiffCoefProbe(ref xdiffBack);
+            Assert.Equal(new byte[] { 4, 1, 1 }, new[] { xdiffBack.Sens_ElecSigType, xdiffBack.Sens_MapMeth, xdiffBack.Sens_CJ_ONOFF });
         }
 
         [Fact]
@@ -363,34 +370,46 @@ namespace Calibrators.Tests
         }
     }
 
-    /// <summary>005's plug-in against a device that takes the connection and never answers.</summary>
+    /// <summary>005's plug-in against a device that keeps the connection and stops answering.</summary>
     public class JsonPluginMutedDeviceTests : IDisposable
     {
         private readonly string m_Dir = TestDir.Create();
-        private readonly TcpListener m_Mute = new TcpListener(IPAddress.Loopback, 17001);
+        private readonly StandIn m_Device = new StandIn("JsonDevice.exe", "17001");
+        private readonly JSONInterfaceClient m_Plugin = new JSONInterfaceClient();
 
         public JsonPluginMutedDeviceTests()
         {
-            m_Mute.Start();
+            // the host has no call to shorten the 90 s default, so the test sets it on the plug-in's client
+            var client = (ZalmerioJSONClient)typeof(JSONInterfaceClient).GetField("m_ZalmerioJsonClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_Plugin);
+            client.SendTimeOut = 300;
+            Assert.True(m_Plugin.OpenByTCPIP("127.0.0.1"));
         }
 
         public void Dispose()
         {
-            m_Mute.Stop();
+            m_Device.Dispose();
             TestDir.Leave(m_Dir);
         }
 
         [Fact]
         public void AMutedReplyEndsInFalseWithinTheTimeout()
         {
-            var plugin = new JSONInterfaceClient();
-            // the host has no call to shorten the 90 s default, so the test sets it on the plug-in's client
-            var client = (ZalmerioJSONClient)typeof(JSONInterfaceClient).GetField("m_ZalmerioJsonClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin);
-            client.SendTimeOut = 300;
-            Assert.True(plugin.OpenByTCPIP("127.0.0.1"));
+            m_Device.Pause();
             var id = new TCalibId();
             var watch = System.Diagnostics.Stopwatch.StartNew();
-            Assert.False(plugin.Logon(ref id));
+            Assert.False(m_Plugin.Logon(ref id));
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 20000);
+        }
+
+        [Fact]
+        public void ACalibratorThatStopsAnsweringGivesFalseWithinTheTimeout()
+        {
+            var id = new TCalibId();
+            Assert.True(m_Plugin.Logon(ref id));
+            m_Plugin.SetMode(2);
+            m_Device.Pause();
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.False(m_Plugin.WriteVolume(3));
             Assert.InRange(watch.ElapsedMilliseconds, 0, 20000);
         }
     }

@@ -32,6 +32,12 @@ namespace Calibrators.Tests
             Thread.Sleep(300);
         }
 
+        /// <summary>Stops the stand-in where it is: it keeps its connections and answers nothing.</summary>
+        public void Pause()
+        {
+            Process.Start(new ProcessStartInfo("kill", "-STOP " + m_Process.Id) { UseShellExecute = false }).WaitForExit();
+        }
+
         public void Dispose()
         {
             if (!m_Process.HasExited)

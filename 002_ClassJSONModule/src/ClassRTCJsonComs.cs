@@ -1116,7 +1116,17 @@ namespace ClassJSONModule
 
         private bool ParseJSONTelegram(ref string line)
         {
-            return JSONParser.ParseJSON(m_Transport.TransportStream, ref line);
+            try
+            {
+                return JSONParser.ParseJSON(m_Transport.TransportStream, ref line);
+            }
+            catch (IOException e) when (e.InnerException is System.Net.Sockets.SocketException socket
+                && (socket.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut || socket.SocketErrorCode == System.Net.Sockets.SocketError.WouldBlock))
+            {
+                // A TCP read that ran out of ReadTimeOut (TimedOut, or WouldBlock under Mono) is a
+                // missing reply, as on a serial port.
+                throw new TimeoutException(e.Message, e);
+            }
         }
 
         /// <summary>

@@ -1352,8 +1352,8 @@ namespace ClassJSONModule
 					parsedData[11, 1] = idRibXREFPort.MinElecVal.Unit;
 					parsedData[12, 1] = idRibXREFPort.MaxElecVal.Value.Replace(".", editString);
 					parsedData[13, 1] = idRibXREFPort.MaxElecVal.Unit;
-					parsedData[14, 1] = idRibXREFPort.SignalType.ToString();
-					parsedData[15, 1] =idRibXREFPort.MapMethod.ToString();
+					parsedData[14, 1] = ((int)idRibXREFPort.SignalType).ToString();
+					parsedData[15, 1] = ((int)idRibXREFPort.MapMethod).ToString();
 					parsedData[16, 1] = idRibXREFPort.CalibrationDate.TrimEnd("\0".ToCharArray());
 					parsedData[17, 1] = idRibXREFPort.CalibrationInitials.TrimEnd("\0".ToCharArray());
 					parsedData[18, 1] = idRibXREFPort.CalibrationPeriod.ToString();

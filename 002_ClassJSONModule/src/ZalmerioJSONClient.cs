@@ -102,8 +102,7 @@ namespace ClassJSONModule
 
         private string GetPath()
         {
-            // CodeBase is a URI, so GetDirectoryName yields a form starting "file:\". Stripping
-            // that prefix on desktop Windows leaves a plain directory.
+            // The folder of this assembly, where its settings file sits.
             return System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
         }
@@ -167,8 +166,7 @@ namespace ClassJSONModule
             
             if (m_JSONCom == null)
             {
-                // A fresh object is created after Close has nulled it, so a Logon after Close
-                // still has something to call.
+                // Close keeps the object, so one is made here only where none was made before.
                 m_JSONCom = new ClassRTCJsonComs();
 
             }

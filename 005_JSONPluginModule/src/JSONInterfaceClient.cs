@@ -264,8 +264,7 @@ namespace JSONPluginModule
         }
         /// <summary>
         /// Sends the calibration-info command and, on Success, refills DevInfo. A non-success
-        /// status leaves DevInfo untouched but still returns true; only an exception clears
-        /// InfoValid and returns false.
+        /// status leaves DevInfo untouched and returns false; an exception also clears InfoValid.
         /// </summary>
         public bool ReadDeviceInfo(ref TCalibInfo DevInfo)
         {
@@ -275,10 +274,7 @@ namespace JSONPluginModule
                 returnCodes DevStatus = m_ZalmerioJsonClient.m_JSONCom.SendTelegram(majorTelegram, minorTelegram, telegramData, out responseData);
                 if (DevStatus != returnCodes.eSuccess) return false;
 
-                if (DevStatus == returnCodes.eSuccess)
-                {
-                    FormatCalibdeviceData(ref DevInfo);
-                }
+                FormatCalibdeviceData(ref DevInfo);
             }
             catch (Exception)
             {
@@ -393,7 +389,7 @@ namespace JSONPluginModule
         /// Fetches the device's full telegram list, then the entry at indx. On success telegramData
         /// is sized to that entry's container, but SetupTelegram resizes it again from the
         /// parameter list, so only the list in zalmerioTelegramList outlives this call. A failed
-        /// list read returns its code; an indx past the list end throws and is reported as Exception.
+        /// list read returns its code; an indx past the list end throws and is reported as eAppError.
         /// </summary>
         private returnCodes LoadTelegrams(int indx)
         {
@@ -1299,6 +1295,7 @@ namespace JSONPluginModule
                 // rows between, which is why the row numbers step by two.
                 case 2:
                     livesensorData.Name = retTelegram[21, 1];
+                    livesensorData.SwState = (retTelegram[38, 1] == "Closed");
                     livesensorData.CnvrtToTemp = Boolean.Parse(retTelegram[22, 1]);
                     livesensorData.InputType = retTelegram[23, 1];
                     Double.TryParse(retTelegram[24, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.InputValue);
@@ -1315,6 +1312,7 @@ namespace JSONPluginModule
                     break;
                 case 3:
                     livesensorData.Name = retTelegram[39, 1];
+                    livesensorData.SwState = (retTelegram[56, 1] == "Closed");
                     livesensorData.CnvrtToTemp = Boolean.Parse(retTelegram[40, 1]);
                     livesensorData.InputType = retTelegram[41, 1];
                     Double.TryParse(retTelegram[42, 1], NumberStyles.Any, CultureInfo.InvariantCulture, out livesensorData.InputValue);
@@ -2703,8 +2701,9 @@ namespace JSONPluginModule
         }
 
         /// <summary>
-        /// Reads the XDIFF probe record; rows 21 and 25 are not read, so the row layout differs
-        /// from the XREF record after row 20.
+        /// Reads the XDIFF probe record; the unit rows 9, 11 and 13 and row 21 (the built-in RTD
+        /// flag, which follows from the CJ source in row 22) are not read, and the row layout
+        /// differs from the XREF record after row 20.
         /// </summary>
         public void ReadXDiffCoefProbe(ref TJSonTedsData XDiffTeds)
         {
@@ -2741,6 +2740,7 @@ namespace JSONPluginModule
                 if (!Int32.TryParse(responseData[18, 1], out XDiffTeds.Sens_CalPeriod)) XDiffTeds.Sens_CalPeriod = 2;
                 if (!Int32.TryParse(responseData[19, 1], out XDiffTeds.Sens_MeasID)) XDiffTeds.Sens_MeasID = -1;
                 XDiffTeds.Sens_RespTime = Double.Parse(responseData[20, 1]);
+                if (!Byte.TryParse(responseData[22, 1], out XDiffTeds.Sens_CJ_ONOFF)) XDiffTeds.Sens_CJ_ONOFF = 0;
                 XDiffTeds.Excitation = Double.Parse(responseData[23, 1]);
                 XDiffTeds.MaxExcitation = Double.Parse(responseData[24, 1]);
                 XDiffTeds.Selfheating = Double.Parse(responseData[25, 1]);
@@ -3704,9 +3704,8 @@ namespace JSONPluginModule
         }
 
         /// <summary>
-        /// Settings are applied only when the port object is first created, so a later call with
-        /// another port number reopens the first port. Returns true even when opening failed;
-        /// JsonBoxComsOpen shows the real state.
+        /// Settings are applied when the port object is first created; the port name is set on
+        /// every call. Returns whether the port opened, as JsonBoxComsOpen does.
         /// </summary>
         private bool OpenJSonPlugPort(int portno)
         {
@@ -3716,7 +3715,6 @@ namespace JSONPluginModule
                 {
                     JSonInputBoxSerialPort = new SerialPort();
 
-                    JSonInputBoxSerialPort.PortName = "COM" + portno.ToString();
                     JSonInputBoxSerialPort.BaudRate = 115200;
                     JSonInputBoxSerialPort.DataBits = 8;
                     JSonInputBoxSerialPort.StopBits = StopBits.One;
@@ -3729,6 +3727,7 @@ namespace JSONPluginModule
                     JSonInputBoxSerialPort.BaudRate = 115200;
 
                 }
+                JSonInputBoxSerialPort.PortName = "COM" + portno.ToString();
                 JSonInputBoxSerialPort.Open();
                 JsonBoxComsOpen = true;
             }

@@ -84,7 +84,6 @@ namespace JSONPluginModule
         bool ReadSibPortsConfig(ref TJSONSibConfigData configdata);
         bool Open();
         bool OpenBySerial(int port);
-        bool OpenByTCPIP(string Ipaddr);
         bool CheckLogonStatus();
         bool SaveSettings();
         bool IsLoggedOn();
@@ -201,6 +200,7 @@ namespace JSONPluginModule
         void ReadUSBStatus(ref TJsonUSBStatus USBPorts);
         void ReadNetwork(ref TJsonNetWorkConfig NetConfig);
         bool WriteNetWork (TJsonNetWorkConfig NetConfig);
+        bool OpenByTCPIP(string Ipaddr);
 
 
     }

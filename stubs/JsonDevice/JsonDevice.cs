@@ -124,6 +124,8 @@ namespace JsonDevice
 
         private JObject Get(string name, JObject request)
         {
+            if (name == "WorkOrderResult")
+                return WorkOrderResult(request);
             var record = m_State[Key(name, request)] as JObject ?? m_State[name] as JObject;
             var reply = new JObject { ["GetResponse"] = name };
             if (record == null)
@@ -202,13 +204,31 @@ namespace JsonDevice
                 });
                 return new JObject { ["SetResponse"] = name };
             }
-            string id = (string)(request["GUID"] ?? request["WorkOrder_GUID"]);
-            JToken order = orders.FirstOrDefault(o => string.Equals((string)o["WorkOrder_GUID"], id, StringComparison.OrdinalIgnoreCase));
+            JToken order = Order(request);
             if (order == null)
                 return new JObject { ["Error"] = 101 };
             if (name == "DeleteWorkOrder")
                 order.Remove();
             return new JObject { ["SetResponse"] = name };
+        }
+
+        /// <summary>The stored work order that the request names, or null.</summary>
+        private JToken Order(JObject request)
+        {
+            string id = (string)(request["GUID"] ?? request["WorkOrder_GUID"]);
+            return m_State["ListWorkOrders"]["WorkOrders"].FirstOrDefault(o => string.Equals((string)o["WorkOrder_GUID"], id, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The factory result record for the asked order, with that order's GUID, ID and test type.</summary>
+        private JObject WorkOrderResult(JObject request)
+        {
+            JToken order = Order(request);
+            if (order == null)
+                return new JObject { ["Error"] = 101 };
+            var result = (JObject)m_State["WorkOrderResult"]["WorkOrderResult"].DeepClone();
+            foreach (string field in new[] { "WorkOrder_GUID", "ID", "TestType" })
+                result[field] = order[field].DeepClone();
+            return new JObject { ["GetResponse"] = "WorkOrderResult", ["WorkOrderResult"] = result };
         }
     }
 }

@@ -40,8 +40,8 @@ namespace Calibrators.Tests
         [Fact]
         public void OpenAgainAfterClose()
         {
+            // at once, as the host does: the device takes the new peer after the last one left
             m_Plugin.Close();
-            Thread.Sleep(300);
             Assert.True(m_Plugin.Open());
             Assert.Equal(0, m_Plugin.Remote_2(false, 0));
         }

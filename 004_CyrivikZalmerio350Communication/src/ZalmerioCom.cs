@@ -79,6 +79,9 @@ namespace Cyrivik.Zalmerio350.Communication
                 lock (m_OutQueue)
                     m_OutQueue.Clear();
                 m_OutQueueCESemaphore = new CESemaphore();
+                // The generation moves on before the link opens, so the loops of the earlier open
+                // stop before they can read from or reopen the new link.
+                m_Generation++;
                 m_Disposed = false;
                 // COM links get 5 retries, so up to 6 open attempts are made 200 ms apart. TCP/IP
                 // gets a single attempt. The count ends at -1 only when every attempt failed.
@@ -107,7 +110,6 @@ namespace Cyrivik.Zalmerio350.Communication
                 {
                     // Both worker loops must be queued; if either cannot be, Close stops them and
                     // the call returns false.
-                    m_Generation++;
                     if (ThreadPool.QueueUserWorkItem(PackageReceiver, m_Generation) &&
                             ThreadPool.QueueUserWorkItem(PackageSender, m_Generation))
                     {

@@ -123,8 +123,13 @@ namespace Cyrivik.Zalmerio350.Communication.Transport
 
             try
             {
-                m_Listener = new TcpListener(endPoint);
-                m_Listener.Start();
+                // The listener is kept across connections, so a client that connects while the
+                // last connection is being closed waits in its backlog instead of being reset.
+                if (m_Listener == null)
+                {
+                    m_Listener = new TcpListener(endPoint);
+                    m_Listener.Start();
+                }
 
                 // Blocks the pool thread until one client connects; only that one socket is
                 // accepted.
@@ -183,6 +188,7 @@ namespace Cyrivik.Zalmerio350.Communication.Transport
         {
             lock (m_Lock)
             {
+                bool connected = m_Connected;
                 try
                 {
                     m_Connected = false;
@@ -216,9 +222,12 @@ namespace Cyrivik.Zalmerio350.Communication.Transport
                         m_NetworkStream.Close();
 
                     // Stopping the listener makes a pending AcceptSocket throw, which ends Listen
-                    // through its catch.
-                    if (m_Listener != null)
+                    // through its catch. Closing a connection leaves the listener for the next Open.
+                    if (m_Listener != null && !connected)
+                    {
                         m_Listener.Stop();
+                        m_Listener = null;
+                    }
                 }
                 catch
                 {

@@ -94,7 +94,7 @@ namespace ASC321CommunicationManager
 		
 		public void Append(short sValue)
 		{
-			Append(new byte [] { Convert.ToByte(sValue >> 8), Convert.ToByte(sValue & 0xff)  });
+			Append(new byte [] { Convert.ToByte((sValue >> 8) & 0xff), Convert.ToByte(sValue & 0xff)  });
 		}
 
 		public void Append(int iValue)

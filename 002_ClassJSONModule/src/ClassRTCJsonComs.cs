@@ -404,15 +404,17 @@ namespace ClassJSONModule
                 retCode = LogOff();
                 if (m_Transport.IsOpen())
                     m_Transport.Close();
-                m_RunSender = false;
-                m_RunReceiver = false;
             }
             catch (JsonCommunicationManagerException e)
             {
                 retCode = e.returnCode;
             }
-
-            LogManager.Instance.CloseCurrentLogfile();
+            finally
+            {
+                m_RunSender = false;
+                m_RunReceiver = false;
+                LogManager.Instance.CloseCurrentLogfile();
+            }
             return retCode;
         }
         public returnCodes JSONOpenForTelegramsRTCResfresh()
@@ -477,10 +479,7 @@ namespace ClassJSONModule
                     else
                     {
                         if (m_Transport.IsOpen())
-                        {
-                            string str = m_ZalmerioComPort.ReadExisting();
-                            recieveData = Encoding.ASCII.GetBytes(str);
-                        }
+                            Send(sendData);
                         else
                             m_ZalmerioComPort.Write(sendData, 0, sendData.Length);
 
@@ -578,7 +577,10 @@ namespace ClassJSONModule
                     }
                     else
                     {
-                        m_ZalmerioComPort.Write(sendData, 0, sendData.Length);
+                        if (m_Transport.IsOpen())
+                            Send(sendData);
+                        else
+                            m_ZalmerioComPort.Write(sendData, 0, sendData.Length);
                     }
                 }
             }
@@ -1031,6 +1033,7 @@ namespace ClassJSONModule
                     retries--;
                     Tracer.WriteLine("JSON Open failed. Retrying " + retries);
                     Close();
+                    m_OutQueueCESemaphore = new CESemaphore();
                 }
                 // The sender thread is queued only after a successful Open; the replies are read by
                 // the callers themselves, within ReadTimeOut. If queueing fails, the method
@@ -1065,7 +1068,11 @@ namespace ClassJSONModule
                     // queue is empty.
                     if (m_OutQueueCESemaphore.Wait(0))
                     {
-                        ByteBlock block = m_OutQueue.Dequeue();
+                        ByteBlock block;
+                        lock (m_OutQueue)
+                        {
+                            block = m_OutQueue.Dequeue();
+                        }
 
                         // A null stream ends this thread, the dequeued block is not written, and
                         // m_RunSender stays set.
@@ -1253,7 +1260,7 @@ namespace ClassJSONModule
             m_RunReceiver = false;
             m_RunSender = false;
 
-            m_OutQueueCESemaphore.Dispose();
+            m_OutQueueCESemaphore?.Dispose();
 
             if (m_Transport != null)
             {
@@ -1268,7 +1275,8 @@ namespace ClassJSONModule
             m_RunReceiver = false;
             m_RunSender = false;
 
-            m_OutQueueCESemaphore.Dispose();
+            m_OutQueueCESemaphore?.Dispose();
+            m_OutQueueCESemaphore = null;
 
             if (m_Transport != null)
             {

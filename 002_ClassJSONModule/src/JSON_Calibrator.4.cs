@@ -1265,16 +1265,16 @@ namespace ClassJSONModule
                         JsSetCBInfo.SET = reqAtt.StringValue;
                         string strParam = data[0];
                         double dparam;
-                        // These coefficients are parsed with the current culture, not nfi. R0
+                        // These coefficients are parsed with nfi. R0
                         // keeps its default when parsing fails, but A, B and C throw
-                        // FormatException. On a decimal-comma system, "1.5" is not read as 1.5.
-                        if (double.TryParse(strParam, out dparam)) JsSetCBInfo.Coefficients.R0 = dparam;
+                        // FormatException.
+                        if (double.TryParse(strParam, System.Globalization.NumberStyles.Any, nfi, out dparam)) JsSetCBInfo.Coefficients.R0 = dparam;
                         strParam = data[1];
-                        JsSetCBInfo.Coefficients.A = Double.Parse(strParam);
+                        JsSetCBInfo.Coefficients.A = Double.Parse(strParam, nfi);
                         strParam = data[2];
-                        JsSetCBInfo.Coefficients.B = Double.Parse(strParam);
+                        JsSetCBInfo.Coefficients.B = Double.Parse(strParam, nfi);
                         strParam = data[3];
-                        JsSetCBInfo.Coefficients.C = Double.Parse(strParam);
+                        JsSetCBInfo.Coefficients.C = Double.Parse(strParam, nfi);
                         stringCmd = JsonConvert.SerializeObject(JsSetCBInfo);
                         break;
 

@@ -64,13 +64,14 @@ namespace ClassJSONModule
         /// <returns>byte array</returns>
         public override byte[] ConstructTelegram(Enum telegramType)
         {
-            // The extracted attribute is never appended, so this overload always returns an empty
-            // byte array; the try only checks that the enum value carries the attribute.
+            // The command's string value is taken from the enum value's attribute; a value
+            // without the attribute is reported as InvalidTelegramException.
             string sCommand = string.Empty;
 
             try
             {
                 TelegramLengthAttribute telegramLengthAttribute = TelegramLengthAttribute.ExtractAttribute((JSON_COMMANDS)telegramType);
+                sCommand = telegramLengthAttribute.StringValue;
             }
             catch
             {

@@ -46,9 +46,11 @@ namespace ClassJSONModule
         /*Number functions*/
         public returnCodes ParamRangeCheck(string param, int MinRange, int MaxRange, out int res)
         {
-            // A parameter that does not parse as an integer is checked as 0. For example, "abc"
-            // with a range of 0 to 10 returns eSuccess and res is 0.
-            int tempPar_ = int.TryParse(param, out res) ? res : 0;
+            // A parameter that does not parse as an integer fails the check. For example, "abc"
+            // with a range of 0 to 10 returns eInvalidTelegramParameters and res is 0.
+            if (!int.TryParse(param, out res))
+                return returnCodes.eInvalidTelegramParameters;
+            int tempPar_ = res;
 
             // Both bounds are inclusive. With a range of 1 to 5, the value 5 passes and the value
             // 6 fails.

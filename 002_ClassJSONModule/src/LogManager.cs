@@ -40,7 +40,7 @@ namespace ClassJSONModule
                 CloseCurrentLogfile();
                 ShiftOldLogFiles();
 
-                string strPath = AppDomain.CurrentDomain.BaseDirectory;
+                string strPath = Configuration.Instance.LogPath;
                 EnsureBackslashAtEnd(ref strPath);
 
                 // The handler is always null here after CloseCurrentLogfile, so a fresh one opens

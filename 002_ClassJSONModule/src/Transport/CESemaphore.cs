@@ -43,27 +43,40 @@ namespace ClassJSONModule.Transport
 
         public bool Wait( int timeout )
         {
-            bool signaled;
-            // A timeout of zero means wait without limit, not an immediate poll.
-            if (timeout == 0)
-                signaled = m_WaitEvent.WaitOne();
-            else
-                signaled = m_WaitEvent.WaitOne(timeout, false);
-
-            if (m_Closed)
-                return false;
-
-            if (signaled)
+            int start = Environment.TickCount;
+            while (true)
             {
+                bool signaled;
+                int remaining = timeout;
+                if (timeout > 0)
+                    remaining = Math.Max(0, timeout - unchecked(Environment.TickCount - start));
+                // A timeout of zero means wait without limit, not an immediate poll.
+                if (timeout == 0)
+                    signaled = m_WaitEvent.WaitOne();
+                else
+                    signaled = m_WaitEvent.WaitOne(remaining, false);
+
+                if (m_Closed)
+                    return false;
+
+                if (!signaled)
+                    return false;
+
                 lock (m_Sync)
                 {
-                    // The event is reset only when the last pending item is taken.
-                    m_ItemCounter--;
-                    if( m_ItemCounter == 0 )
-                        m_WaitEvent.Reset();
+                    if (m_ItemCounter > 0)
+                    {
+                        // The event is reset only when the last pending item is taken.
+                        m_ItemCounter--;
+                        if( m_ItemCounter == 0 )
+                            m_WaitEvent.Reset();
+                        return true;
+                    }
                 }
+
+                if (timeout > 0 && remaining == 0)
+                    return false;
             }
-            return signaled;
         }
 
         #region Implementation of IDisposable

@@ -134,7 +134,7 @@ namespace ClassJSONModule.Transport
 		{
 			get
 			{
-				return m_NetworkStream.Length;
+				return (m_Socket != null ? m_Socket : m_TcpClient.Client).Available;
 			}
 
 		}
@@ -211,6 +211,7 @@ namespace ClassJSONModule.Transport
 			catch(System.Exception e)
 			{
 				Trace.WriteLine( "TCPTransport : Server socket listener exited with exception : " + e.Message );
+				mConnectionEstablished.Set();//Release any waiter; IsOpen stays false.
 			}
 		}
 

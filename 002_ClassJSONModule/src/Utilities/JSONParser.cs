@@ -34,7 +34,8 @@ namespace ClassJSONModule.Utilities
 
         /// <summary>
         /// Reads until the '{' and '}' count returns to zero. Braces inside strings are counted
-        /// too, and a first byte that is not '{' ends the read after that single byte.
+        /// too. Whitespace before the first '{' is skipped, and a first other byte that is not '{'
+        /// ends the read after that single byte.
         /// </summary>
         private static string JSONReadLine(Stream stream)
         {
@@ -45,6 +46,7 @@ namespace ClassJSONModule.Utilities
             {
                 Int32 b = stream.ReadByte();
                 if (b == -1) throw new IOException();
+                if (m_Buffer.Count == 0 && (b == 0x20 || b == 0x0A || b == 0x0D || b == 0x09)) continue;
                 if (b == 0x7B) count++;
                 if (b == 0x7D) count--;
                 m_Buffer.Add(Convert.ToByte(b));

@@ -52,9 +52,9 @@ namespace ClassJSONModule
         /// <returns>formatted array of bytes</returns>
         public byte[] ConstructTelegram(Enum telegramType, string[] data)
         {
-            // This joins with the text "1" rather than the 0x01 character used by the string
-            // overload, so the two overloads produce different data for the same parameters.
-            string sData = string.Join(Convert.ToByte(1).ToString(), data);
+            // Parameters are joined with the control character 0x01 as the delimiter, as in the
+            // string overload.
+            string sData = string.Join(Convert.ToChar(1).ToString(), data);
 
             return ConstructTelegram(telegramType, sData);
         }
@@ -157,13 +157,16 @@ namespace ClassJSONModule
                     case CalibratorDataTypes.eDate:
                         DateTime tempDateTime;
                         bool bRes = DateTime.TryParse(data, out tempDateTime);
-                        // Unparseable dates append nothing rather than throwing, so the field is
-                        // silently left out.
+                        // Unparseable dates throw InvalidTelegramParametersException.
                         if (bRes)
                         {
                             sb.Append(Convert.ToByte(tempDateTime.Day));
                             sb.Append(Convert.ToByte(tempDateTime.Month));
                             sb.Append(Convert.ToUInt16(tempDateTime.Year));
+                        }
+                        else
+                        {
+                            throw new InvalidTelegramParametersException();
                         }
                         break;
 
@@ -213,6 +216,10 @@ namespace ClassJSONModule
                             sb.Append(Convert.ToByte(tempDT.Month));
                             sb.Append(Convert.ToUInt16(tempDT.Year));
                         }
+                        else
+                        {
+                            throw new InvalidTelegramParametersException();
+                        }
                         break;
 
                     case CalibratorDataTypes.eBool:
@@ -260,6 +267,7 @@ namespace ClassJSONModule
                         index = index + data.Length;
                         break;
 
+                    case CalibratorDataTypes.eBitwise:
                     case CalibratorDataTypes.eByte:
                         byte tempByte = telegramHexData.GetAt(index++);
                         data = tempByte.ToString();

@@ -59,10 +59,12 @@ namespace Calibrators.Tests
             Assert.Equal(100.018, probe.Coefs.CoefCalc_Data.rtpw);
         }
 
-        [Fact]
-        public void CalcCoefsFitsIts90WithSmallResiduals()
+        [Theory]
+        [InlineData(-50, 350.0 / 19)]
+        [InlineData(-45, 14)] // -3 degC lies outside the low range's points
+        public void CalcCoefsFitsIts90WithSmallResiduals(double from, double interval)
         {
-            string path = ProbeWithReadings(0, -50, 350.0 / 19);
+            string path = ProbeWithReadings(0, from, interval);
             Assert.True(m_Plugin.CalcCoefs(path, false));
             TResultobj probe = Load(path);
             Assert.InRange(probe.Coefs.CoefCalc_Data.rtpw, CvD(0.01) - 0.01, CvD(0.01) + 0.01);

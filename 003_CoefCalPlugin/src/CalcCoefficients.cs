@@ -65,11 +65,17 @@ namespace CoefCalPlugin
             FileOut.WriteLine("CoefCalc plugin:" + Ermsg);
             FileOut.Close();
          }
-         catch (IOException IOe)
+         catch (Exception IOe)
          {
-            EventLog EvtLog = new EventLog();
-            EvtLog.Source = TxtFileName;
-            EvtLog.WriteEntry(IOe.InnerException != null ? IOe.InnerException.Message : IOe.Message);
+            try
+            {
+               EventLog EvtLog = new EventLog();
+               EvtLog.Source = TxtFileName;
+               EvtLog.WriteEntry(IOe.InnerException != null ? IOe.InnerException.Message : IOe.Message);
+            }
+            catch (Exception)
+            {
+            }
             Debug.Assert(false, IOe.Message);
          }
       }
@@ -639,8 +645,8 @@ namespace CoefCalPlugin
             }
             else
             {
-               // The low range uses only points at or below -5 degC, which can differ from the
-               // Neg_Steps count made with a -1 degC limit.
+               // The low range uses only points at or below -5 degC, the same points counted in
+               // Neg_Steps.
                if ((MinusRange == true) && (tempdata_container[Lines].Temperature_value > -5.0))
                   continue;
 
@@ -919,8 +925,8 @@ namespace CoefCalPlugin
             if (tempdata_container[Lines].Use_in_Calc == false)
                continue;
 
-            // Points above 0 degC and the zero point are excluded.
-            if ((Lines == ZeroPoint_Indx) || (tempdata_container[Lines].Temperature_value > 0.0))
+            // Points above -5 degC and the zero point are excluded, as in the low-range sums.
+            if ((Lines == ZeroPoint_Indx) || (tempdata_container[Lines].Temperature_value > -5.0))
                continue;
 
             tmp = CnvrtTempFromC(tempdata_container[Lines].Temperature_value, TTempUnit.tuDegK);
@@ -1189,18 +1195,15 @@ namespace CoefCalPlugin
                   if (Math.Abs(NewTemp) < Math.Abs(ZeroTemp))
                   {
                      ZeroTemp = NewTemp;
-                     // The zero-point resistance is taken from the separately sorted
-                     // RESISTANCE_VALUES at the index found in the temperature-sorted container,
-                     // so both lists must keep the same order.
-                     ZeroOhms = RESISTANCE_VALUES[i];
+                     // The zero-point resistance is taken from the same container entry.
+                     ZeroOhms = tempdata_container[i].Resistance_value;
                      ZeroPoint_Indx = i;
                   }
                }
                else if (NewTemp < 0.0)
                {
-                  // Every value in this branch is already below 0, so this test never excludes a
-                  // point; Neg_Steps counts all used points at or below -1 degC.
-                  if (NewTemp < 5.0)
+                  // Neg_Steps counts the used points at or below -5 degC, as the low-range sums do.
+                  if (NewTemp <= -5.0)
                      ++Neg_Steps;
                }
                else
@@ -1285,10 +1288,9 @@ namespace CoefCalPlugin
 
             for (i = 0; i < KalNoOfStep; i++)
             {
-               // Resistance comes from the value-sorted list and the result is stored against the
-               // temperature-sorted container at the same index, so the residual is only per point
-               // if both sorts give the same order.
-               SensOhm = RESISTANCE_VALUES[i];
+               // Resistance and temperature are taken from the same container entry, so the
+               // residual is per point.
+               SensOhm = tempdata_container[i].Resistance_value;
                Newdegc = Cb1.InputToTemperature(SensOhm);
                tempdata_container[i].Calc_Temp = Newdegc.Celsius;
                tempdata_container[i].Curfit_Values = tempdata_container[i].Calc_Temp - tempdata_container[i].Temperature_value;
@@ -1308,9 +1310,10 @@ namespace CoefCalPlugin
          {
             DumpException("[Run_SystemCalcCoefs_ITS90] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" +
                           (ex.InnerException != null ? ex.InnerException.Message : String.Empty));
+            return false;
          }
 
-         // Always returns true, even when an exception was caught and only logged.
+         // Returns true when the calculation completed without an exception.
          return true;
       }
 
@@ -1329,9 +1332,8 @@ namespace CoefCalPlugin
          int loopCount = 0;
          foreach (double d in resVals)
          {
-            // Writes from index 1 and on, so element 0 is left as is and a list as long as
-            // RESISTANCE_VALUES runs past the end.
-            RESISTANCE_VALUES[loopCount + 1] = d;
+            // Writes from index 0 and on, one value per stored resistance.
+            RESISTANCE_VALUES[loopCount] = d;
             loopCount++;
          }
       }

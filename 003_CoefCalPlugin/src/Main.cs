@@ -327,7 +327,7 @@ namespace CoefCalPlugin
                     case (int)CoefTypeEnum.RTD_ITS90:
                         // ITS-90 and CvD run a fit here; Thermo and DLC copy whatever values
                         // CoefResultsdata already holds.
-                        m_CalcCoefObj.Run_SystemCalcCoefs_ITS90();
+                        if (!m_CalcCoefObj.Run_SystemCalcCoefs_ITS90()) return false;
 
                         this.Resultobj.Coefs.CoefCalc_Data.rtpw = m_CalcCoefObj.CoefResultsdata.CoefCalc_Data.rtpw;
                         this.Resultobj.Coefs.CoefCalc_Data.aLr = m_CalcCoefObj.CoefResultsdata.CoefCalc_Data.aLr;

@@ -224,8 +224,8 @@ namespace CoefCalPlugin
                 // before the inverse reference function is evaluated.
                 w = Ah * (reduced_resistance_p663) + Bh *
                         Math.Pow((reduced_resistance_p663), 2) + Ch *
-                        Math.Pow((reduced_resistance_p663), 3) + Dh *
-                        Math.Pow((reduced_resistance - w660), 2);
+                        Math.Pow((reduced_resistance_p663), 3) +
+                        (reduced_resistance > w660 ? Dh * Math.Pow((reduced_resistance - w660), 2) : 0);
 
                 //for use with reported coefficients
                 reduced_resistance = reduced_resistance - w;

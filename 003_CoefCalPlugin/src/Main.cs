@@ -92,8 +92,8 @@ namespace CoefCalPlugin
 	public struct TCoefReqData
 	{
 		public byte SensType;
-		public string SenosrID;
 		[MarshalAs(UnmanagedType.LPWStr)]
+		public string SenosrID;
 		public bool Gen_Curfit;
 	}
 
@@ -278,12 +278,12 @@ namespace CoefCalPlugin
                 sw.WriteLine("CoefCalc plugin:" + Ermsg);
                 sw.Close();
             }
-            catch (IOException _err)
+            catch (Exception _err)
             {
                 // If the dump file cannot be written, the message goes to the Windows event log
-                // with the dump file path as source.
+                // with the built-in Application source.
                 EventLog evlog = new EventLog();
-                evlog.Source = ExePath;
+                evlog.Source = "Application";
                 evlog.WriteEntry(_err.InnerException != null ? _err.InnerException.Message : _err.Message);
                 Debug.Assert(false, _err.Message);
             }

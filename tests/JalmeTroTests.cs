@@ -180,6 +180,34 @@ namespace Calibrators.Tests
         }
 
         [Fact]
+        public void AsciiModeReadsADecimalCommaOnAGermanSystem()
+        {
+            string locale = Environment.GetEnvironmentVariable("LC_ALL");
+            Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+            try
+            {
+                using (new StandIn("ZalmerioDevice.exe", "17001"))
+                using (var terminal = new TcpClient("127.0.0.1", 17001))
+                {
+                    NetworkStream stream = terminal.GetStream();
+                    var reader = new StreamReader(stream, Encoding.ASCII);
+                    string reply = null;
+                    foreach (string line in new[] { "ascii+", "settemperature 333,15", "settemperature?" })
+                    {
+                        byte[] bytes = Encoding.ASCII.GetBytes(line + "\r\n");
+                        stream.Write(bytes, 0, bytes.Length);
+                        reply = reader.ReadLine();
+                    }
+                    Assert.Equal("<GetResponse SETTemperature 333,15>", reply);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LC_ALL", locale);
+            }
+        }
+
+        [Fact]
         public void OpenComConnectionOverASerialLine()
         {
             Process socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0}/COM4 pty,raw,echo=0,link={0}/device", m_Dir)) { UseShellExecute = false });

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Cyrivik.Zalmerio350.Communication.JCDAO;
@@ -113,7 +114,7 @@ namespace Cyrivik.Zalmerio350.Communication
                     // the wrong count falls through to the final "incorrect number of parameters"
                     // error instead of throwing an index error.
                     if(commandType == typeof(SETTemperature) && args.Length == 2){
-                        ((TelegramValue<Temperature>)command).Value = Temperature.FromKelvin(double.Parse(args[1]));
+                        ((TelegramValue<Temperature>)command).Value = Temperature.FromKelvin(double.Parse(args[1], CultureInfo.InvariantCulture));
                     }else if(commandType == typeof(TemperatureUnit) && args.Length == 2){
                         ((TelegramValue<TemperatureUnitType>)command).Value = (TemperatureUnitType)Enum.Parse(typeof(TemperatureUnitType), args[1], true);
                     }else if((commandType == typeof(NumberOfSetDecimals) || 
@@ -125,20 +126,20 @@ namespace Cyrivik.Zalmerio350.Communication
                         ((TelegramValue<int>)command).Value = int.Parse(args[1]);
                     }else if(commandType == typeof(UserMinMaxSetTemperature) && args.Length == 3){
                         ((TelegramValue<MinMaxTemperatureInfo>)command).Value = new MinMaxTemperatureInfo(){
-                            MaxTemperature = Temperature.FromKelvin(double.Parse(args[1])), 
-                            MinTemperature = Temperature.FromKelvin(double.Parse(args[2]))
+                            MaxTemperature = Temperature.FromKelvin(double.Parse(args[1], CultureInfo.InvariantCulture)), 
+                            MinTemperature = Temperature.FromKelvin(double.Parse(args[2], CultureInfo.InvariantCulture))
                         };
                     }else if(commandType == typeof(SlopeRate) && args.Length == 2){
-                        ((TelegramValue<TemperatureSpan>)command).Value = TemperatureSpan.FromKelvin(double.Parse(args[1]));
+                        ((TelegramValue<TemperatureSpan>)command).Value = TemperatureSpan.FromKelvin(double.Parse(args[1], CultureInfo.InvariantCulture));
                     }else if(commandType == typeof(StabilitySetup) && args.Length == 9){
                         ((TelegramValue<StabilitySetupInfo>)command).Value = new StabilitySetupInfo(){
-                            IREFStabilityTime = double.Parse(args[1]),
-                            IREFStabilityTolerance = TemperatureSpan.FromKelvin(double.Parse(args[2])), 
-                            IREFExtendedStabilityTime = double.Parse(args[3]),
-                            XREFStabilityTime = double.Parse(args[4]), 
-                            XREFStabilityTolerance = TemperatureSpan.FromKelvin(double.Parse(args[5])),
-                            SENSORStabilityTime = double.Parse(args[6]), 
-                            SENSORStabilityTolerance = TemperatureSpan.FromKelvin(double.Parse(args[7])),
+                            IREFStabilityTime = double.Parse(args[1], CultureInfo.InvariantCulture),
+                            IREFStabilityTolerance = TemperatureSpan.FromKelvin(double.Parse(args[2], CultureInfo.InvariantCulture)), 
+                            IREFExtendedStabilityTime = double.Parse(args[3], CultureInfo.InvariantCulture),
+                            XREFStabilityTime = double.Parse(args[4], CultureInfo.InvariantCulture), 
+                            XREFStabilityTolerance = TemperatureSpan.FromKelvin(double.Parse(args[5], CultureInfo.InvariantCulture)),
+                            SENSORStabilityTime = double.Parse(args[6], CultureInfo.InvariantCulture), 
+                            SENSORStabilityTolerance = TemperatureSpan.FromKelvin(double.Parse(args[7], CultureInfo.InvariantCulture)),
                             SENSORStabilityEnabled = bool.Parse(args[8])
                         };
                     }else if(commandType == typeof(SibPort) && args.Length == 2){
@@ -147,7 +148,7 @@ namespace Cyrivik.Zalmerio350.Communication
                         ((SibTCPort)command).Value = new PortSibTCInfo(){
                             ColdJunction = new ColdJunctionCompensationInfo(){ 
                                 Mode = (ColdJunctionCompensationInfo.CompensationMode)Enum.Parse(typeof(ColdJunctionCompensationInfo.CompensationMode), args[1], true),
-                                ManualTemp = Temperature.FromKelvin(double.Parse(args[2]))
+                                ManualTemp = Temperature.FromKelvin(double.Parse(args[2], CultureInfo.InvariantCulture))
                             },
                             SensorType = args[3].ToUpper()
                         };
@@ -163,19 +164,19 @@ namespace Cyrivik.Zalmerio350.Communication
                     }else if(commandType == typeof(SibVoltagePort) && args.Length == 5){
                         ((TelegramValue<PortSibVoltageInfo>)command).Value = new PortSibVoltageInfo(){
                             Conversion = new LinearSensorConversion(){
-                                LowTemp = Temperature.FromKelvin(double.Parse(args[1])),
-                                HighTemp = Temperature.FromKelvin(double.Parse(args[2])),
-                                LowInput = double.Parse(args[3]),
-                                HighInput = double.Parse(args[4]),
+                                LowTemp = Temperature.FromKelvin(double.Parse(args[1], CultureInfo.InvariantCulture)),
+                                HighTemp = Temperature.FromKelvin(double.Parse(args[2], CultureInfo.InvariantCulture)),
+                                LowInput = double.Parse(args[3], CultureInfo.InvariantCulture),
+                                HighInput = double.Parse(args[4], CultureInfo.InvariantCulture),
                             }
                         };
                     }else if(commandType == typeof(SibCurrentPort) && args.Length == 5){
                         ((TelegramValue<PortSibCurrentInfo>)command).Value = new PortSibCurrentInfo(){
                             Conversion = new LinearSensorConversion(){
-                                LowTemp = Temperature.FromKelvin(double.Parse(args[1])),
-                                HighTemp = Temperature.FromKelvin(double.Parse(args[2])),
-                                LowInput = double.Parse(args[3]),
-                                HighInput = double.Parse(args[4]),
+                                LowTemp = Temperature.FromKelvin(double.Parse(args[1], CultureInfo.InvariantCulture)),
+                                HighTemp = Temperature.FromKelvin(double.Parse(args[2], CultureInfo.InvariantCulture)),
+                                LowInput = double.Parse(args[3], CultureInfo.InvariantCulture),
+                                HighInput = double.Parse(args[4], CultureInfo.InvariantCulture),
                             }
                         };
                     }else if((commandType == typeof(UseExternalReferenceSensor) || 

@@ -50,6 +50,8 @@ namespace Cyrivik.Zalmerio350.Communication.JCDAO
             // The value is held only in the "val" attribute; the element has no content.
             reader.MoveToAttribute("val");
             string input = reader.ReadContentAsString();
+            reader.MoveToElement();
+            reader.Skip();
             // Tokens are compared case-sensitively, so "nan" or "maxvalue" fall through to
             // double.Parse.
             if (input == "NaN")

@@ -178,10 +178,10 @@ namespace Cyrivik.Zalmerio350.Communication.JCDAO
             [XmlElement(IsNullable = true)]
             public string TypeDescription { get; set; }
 
-            [XmlElement(IsNullable = true)]
+            [XmlElement]
             public JCDouble PassFailTolerance { get; set; }
 
-            [XmlElement(IsNullable = true)]
+            [XmlElement]
             public JCDouble PassFailTolerancePercent { get; set; }
 
             [XmlElement(IsNullable = true)]

@@ -59,6 +59,9 @@ namespace Calibrators.Tests
             TimeSpan uptime = calibrator.CalibratorUptime;
             Thread.Sleep(200);
             Assert.True(calibrator.CalibratorUptime > uptime && uptime > TimeSpan.Zero);
+            // a call that cannot be sent reports it rather than answering a default time
+            m_JalmeTro.Dispose();
+            Assert.Throws<ZalmerioComServerException>(() => calibrator.CalibratorTimeToUtc(new DateTime(2026, 7, 1, 14, 0, 0)));
         }
 
         [Fact]

@@ -152,6 +152,7 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine {
 			// The reply is expected to be a TelegramValue<T>; only its Value is returned.
 			telegram.TelegramType = TelegramCommandType.CallRequest;
 			TelegramValue<T> retVal = SubmitTelegram<TelegramValue<T>>(telegram);
+			HandleError(retVal);
 			return retVal.Value;
 		}
 
@@ -214,6 +215,7 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine {
 
 		private T SendSyncTelegram<T>(Telegram telegram, int timeOut) where T : Telegram {
 			var replySeqNum = 0;
+			AutoResetEvent waitHandle;
 			// The handle is registered under the same lock the receive callback takes, so a reply
 			// cannot be signalled before its handle exists.
 			lock (m_EventList) {
@@ -221,20 +223,26 @@ namespace Cyrivik.Zalmerio350.Communication.JCEngine {
 				if (-1 == replySeqNum) {
 					throw new SendFailedException("Send failed in client");
 				} else {
-					m_EventList[replySeqNum] = new AutoResetEvent(false);
+					waitHandle = new AutoResetEvent(false);
+					m_EventList[replySeqNum] = waitHandle;
 				}
 			}
 			// On timeout the connection is closed, so every later request needs a new Open.
-			if (!m_EventList[replySeqNum].WaitOne(timeOut, false)) {
-				m_EventList.Remove(replySeqNum);
+			if (!waitHandle.WaitOne(timeOut, false)) {
+				lock (m_EventList) {
+					m_EventList.Remove(replySeqNum);
+				}
 				m_ZalmerioCom.Close();
 				throw new SubmitTimeoutException("Server didn't respond within the time limit");
 			} else {
-				m_EventList.Remove(replySeqNum);
-				// Set by OnTelegramReceived before it signals the handle, so the entry exists once
-				// WaitOne returns true.
-				Telegram telegramResult = m_TelegramList[replySeqNum];
-				m_TelegramList.Remove(replySeqNum);
+				Telegram telegramResult;
+				lock (m_EventList) {
+					m_EventList.Remove(replySeqNum);
+					// Set by OnTelegramReceived before it signals the handle, so the entry exists once
+					// WaitOne returns true.
+					telegramResult = m_TelegramList[replySeqNum];
+					m_TelegramList.Remove(replySeqNum);
+				}
 				Debug.Assert(telegramResult is T, "Telegram types do not match");
 				// Yields null in release builds if the reply has a different type than requested.
 				return telegramResult as T;

@@ -50,17 +50,35 @@ namespace Cyrivik.Zalmerio350.Communication.Utilities
         /// </summary>
         public bool Wait(int timeout)
         {
-            bool retval = (timeout == 0) ? m_WaitEvent.WaitOne() : m_WaitEvent.WaitOne(timeout, false);
-            if (m_Closed)
-                return false;
-
-            lock (m_Sync)
+            int start = Environment.TickCount;
+            int remaining = timeout;
+            while (true)
             {
-                m_ItemCounter--;
-                if (m_ItemCounter == 0)
-                    m_WaitEvent.Reset();    // auto reset event
+                bool retval = (timeout == 0) ? m_WaitEvent.WaitOne() : m_WaitEvent.WaitOne(remaining, false);
+                if (m_Closed)
+                    return false;
+                if (!retval)
+                    return false;
+
+                lock (m_Sync)
+                {
+                    if (m_ItemCounter > 0)
+                    {
+                        m_ItemCounter--;
+                        if (m_ItemCounter == 0)
+                            m_WaitEvent.Reset();    // auto reset event
+                        return true;
+                    }
+                    m_WaitEvent.Reset();
+                }
+
+                if (timeout > 0)
+                {
+                    remaining = timeout - (Environment.TickCount - start);
+                    if (remaining <= 0)
+                        return false;
+                }
             }
-            return retval;
         }
 
         public void Dispose()

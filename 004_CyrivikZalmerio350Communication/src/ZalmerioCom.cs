@@ -330,7 +330,11 @@ namespace Cyrivik.Zalmerio350.Communication
                     // valuable CPU time.
                     if (m_OutQueueCESemaphore.Wait(0))
                     {
-                        Package pack = m_OutQueue.Dequeue();
+                        Package pack;
+                        lock (m_OutQueue)
+                        {
+                            pack = m_OutQueue.Dequeue();
+                        }
 
                         // Without a stream the sender loop ends for good, and the dequeued package
                         // is dropped.

@@ -396,6 +396,7 @@ namespace JSONPluginModule
         [MarshalAs(UnmanagedType.LPWStr)]
         public string TempUnit;
         // just for useroutput functions
+        [MarshalAs(UnmanagedType.LPWStr)]
         public string CJInputUnit;
         public double CJCInputValue;
         public double CJCInputRaw;

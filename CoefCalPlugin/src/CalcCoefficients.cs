@@ -65,18 +65,18 @@ namespace CoefCalPlugin
             FileOut.WriteLine("CoefCalc plugin:" + Ermsg);
             FileOut.Close();
          }
-         catch (Exception IOe)
+         catch (Exception WriteErr)
          {
             try
             {
                EventLog EvtLog = new EventLog();
                EvtLog.Source = TxtFileName;
-               EvtLog.WriteEntry(IOe.InnerException != null ? IOe.InnerException.Message : IOe.Message);
+               EvtLog.WriteEntry(WriteErr.InnerException != null ? WriteErr.InnerException.Message : WriteErr.Message);
             }
             catch (Exception)
             {
             }
-            Debug.Assert(false, IOe.Message);
+            Debug.Assert(false, WriteErr.Message);
          }
       }
 

@@ -50,11 +50,10 @@ namespace ClassJSONModule
             // with a range of 0 to 10 returns eInvalidTelegramParameters and res is 0.
             if (!int.TryParse(param, out res))
                 return returnCodes.eInvalidTelegramParameters;
-            int tempPar_ = res;
 
             // Both bounds are inclusive. With a range of 1 to 5, the value 5 passes and the value
             // 6 fails.
-            if (!((tempPar_ < MinRange) || (tempPar_ > MaxRange)))
+            if (!((res < MinRange) || (res > MaxRange)))
                 return returnCodes.eSuccess;
             else
                 return returnCodes.eInvalidTelegramParameters;

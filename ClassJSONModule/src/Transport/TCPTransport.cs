@@ -134,7 +134,7 @@ namespace ClassJSONModule.Transport
 		{
 			get
 			{
-				return (m_Socket != null ? m_Socket : m_TcpClient.Client).Available;
+				return (m_Socket ?? m_TcpClient.Client).Available;
 			}
 
 		}

@@ -126,6 +126,19 @@ namespace Calibrators.Tests
             Assert.Equal(1, setEvents);
         }
 
+        /// <summary>Sends a line to the device's ASCII mode and reads the line it answers.</summary>
+        internal static Func<string, string> AsciiTerminal(TcpClient terminal)
+        {
+            NetworkStream stream = terminal.GetStream();
+            var reader = new StreamReader(stream, Encoding.ASCII);
+            return line =>
+            {
+                byte[] bytes = Encoding.ASCII.GetBytes(line + "\r\n");
+                stream.Write(bytes, 0, bytes.Length);
+                return reader.ReadLine();
+            };
+        }
+
         [Fact]
         public void AsciiModeAnswersFromTheSameState()
         {
@@ -136,13 +149,7 @@ namespace Calibrators.Tests
             using (var terminal = new TcpClient("127.0.0.1", 17001))
             {
                 NetworkStream stream = terminal.GetStream();
-                var reader = new StreamReader(stream, Encoding.ASCII);
-                Func<string, string> ask = line =>
-                {
-                    byte[] bytes = Encoding.ASCII.GetBytes(line + "\r\n");
-                    stream.Write(bytes, 0, bytes.Length);
-                    return reader.ReadLine();
-                };
+                Func<string, string> ask = AsciiTerminal(terminal);
                 Assert.Equal("<ASCII protocol activated>", ask("ascii+"));
                 Assert.Equal("<GetResponse SETTemperature 323.15>", ask("settemperature?"));
                 Assert.Equal("<SetResponse SETTemperature>", ask("settemperature 333.15"));
@@ -192,16 +199,10 @@ namespace Calibrators.Tests
                 using (new StandIn("ZalmerioDevice.exe", "17001"))
                 using (var terminal = new TcpClient("127.0.0.1", 17001))
                 {
-                    NetworkStream stream = terminal.GetStream();
-                    var reader = new StreamReader(stream, Encoding.ASCII);
-                    string reply = null;
-                    foreach (string line in new[] { "ascii+", "settemperature 333,15", "settemperature?" })
-                    {
-                        byte[] bytes = Encoding.ASCII.GetBytes(line + "\r\n");
-                        stream.Write(bytes, 0, bytes.Length);
-                        reply = reader.ReadLine();
-                    }
-                    Assert.Equal("<GetResponse SETTemperature 333,15>", reply);
+                    Func<string, string> ask = JalmeTroTests.AsciiTerminal(terminal);
+                    ask("ascii+");
+                    ask("settemperature 333,15");
+                    Assert.Equal("<GetResponse SETTemperature 333,15>", ask("settemperature?"));
                 }
             }
             finally

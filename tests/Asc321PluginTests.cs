@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Threading;
 using System.Xml;
 using ASC321CommunicationManager;
@@ -8,19 +10,36 @@ using Xunit;
 
 namespace Calibrators.Tests
 {
-    /// <summary>A pseudo-terminal pair made by socat, with the ASC321 stand-in on one end.</summary>
+    /// <summary>A pseudo-terminal pair made by socat: the plug-in opens Dir/host, a device Dir/device.</summary>
+    public sealed class PtyPair : IDisposable
+    {
+        private readonly Process m_Socat;
+
+        public PtyPair(string dir)
+        {
+            m_Socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0}/host pty,raw,echo=0,link={0}/device", dir)) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(dir + "/host") && File.Exists(dir + "/device")); i++)
+                Thread.Sleep(50);
+        }
+
+        public void Dispose()
+        {
+            m_Socat.Kill();
+            m_Socat.WaitForExit();
+        }
+    }
+
+    /// <summary>A pseudo-terminal pair with the ASC321 stand-in on one end.</summary>
     public sealed class Asc321DeviceFixture : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "asc321-" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_Socat;
+        private readonly PtyPair m_Pair;
         private readonly StandIn m_Device;
 
         public Asc321DeviceFixture()
         {
             Directory.CreateDirectory(Dir);
-            m_Socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0}/host pty,raw,echo=0,link={0}/device", Dir)) { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists(HostPort) && File.Exists(Dir + "/device")); i++)
-                Thread.Sleep(50);
+            m_Pair = new PtyPair(Dir);
             m_Device = new StandIn("Asc321Device.exe", Dir + "/device");
         }
 
@@ -32,8 +51,7 @@ namespace Calibrators.Tests
         public void Dispose()
         {
             m_Device.Dispose();
-            m_Socat.Kill();
-            m_Socat.WaitForExit();
+            m_Pair.Dispose();
             Directory.Delete(Dir, true);
         }
     }
@@ -129,6 +147,60 @@ namespace Calibrators.Tests
             // an upload whose file cannot be written fails
             m_Plugin.SetXmlDirectory(Path.Combine(m_Dir, "missing"));
             Assert.Equal(-1, m_Plugin.Upload_Workorder(1));
+        }
+
+        [Fact]
+        public void UploadOnACommaDecimalSystemWithAnEnglishDisplayLanguage()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+            try
+            {
+                WriteDownloadFile("TT-300");
+                string file = Path.Combine(m_Dir, "XmlWorkorderDownLoad_ASC.xml");
+                File.WriteAllText(file, File.ReadAllText(file).Replace("Seq=\"28\" Val=\"20\"", "Seq=\"28\" Val=\"20,5\""));
+                Assert.Equal(0, m_Plugin.Download_Workorder());
+                Assert.Equal(0, m_Plugin.Upload_Workorder(1));
+                Assert.Equal("20,500", Load("XmlWorkorderUpLoad_ASC.xml").SelectSingleNode("//AsLeft/DeviceRead/AscReadStep[@Seq='220']").Attributes["Val"].Value);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
+            }
+        }
+
+        [Fact]
+        public void AListThatArrivesOverTwoReadsCountsEachOrder()
+        {
+            using (new PtyPair(m_Dir))
+            {
+                Assert.True(m_Plugin.SetComPort(m_Dir + "/host"));
+                using (var input = new FileStream(m_Dir + "/device", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var output = new FileStream(m_Dir + "/device", FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+                {
+                    void Send(string reply)
+                    {
+                        byte[] bytes = Encoding.ASCII.GetBytes(reply);
+                        output.Write(bytes, 0, bytes.Length);
+                        output.Flush();
+                    }
+                    // a slow device: the last order comes after the plug-in's first read
+                    var device = new Thread(() =>
+                    {
+                        while (input.ReadByte() != '\r') { }
+                        Send("1 1 TT-301\r2 1 TT-302\r");
+                        Thread.Sleep(1500);
+                        Send("3 1 TT-303\r<Complete>\r");
+                    });
+                    device.Start();
+                    Assert.Equal(3, m_Plugin.List_WorkOrders());
+                    device.Join();
+                }
+                m_Plugin.Close();
+            }
+            Assert.Equal("TT-303", Load("XmlWorkordersList_ASC.xml").SelectNodes("//ASCWOInfoWorkOrderInfo")[2].Attributes["ID"].Value);
         }
 
         [Fact]

@@ -785,9 +785,9 @@ namespace ASC321CommunicationManager
                     }
                     else
                     {
-                        // A chunk without a marker is stored whole, so it can hold several
-                        // carriage-return-separated lines.
-                        _ResponseData.Add(readLine);
+                        // A chunk without a marker can hold several carriage-return-separated
+                        // lines; each becomes one reply line, as in the last chunk.
+                        _ResponseData.AddRange(ExtractData(readLine));
                     }
                 } while (_CurrentTelegram != ASC321WorkOrderTelegram.FreeSlot);
 
@@ -1032,7 +1032,7 @@ namespace ASC321CommunicationManager
                 {                    
                     // Under a comma-decimal culture, commas become dots so that numbers reach the
                     // device with '.'. A comma at position 0 is left alone.
-                    if ((iRemoveDots.Contains(iKey) == false) && (CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ",") && (value.IndexOf(",") > 0))
+                    if ((iRemoveDots.Contains(iKey) == false) && (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",") && (value.IndexOf(",") > 0))
                     {
                         value = value.Replace(",",".");
                     }
@@ -1231,7 +1231,7 @@ namespace ASC321CommunicationManager
         /// <param name="iEndIndex">End index of the i.</param>
         public static void CreateXMLSeqValAttrbute(XmlDocument xDoc, XmlElement xParentNode, int iStartIndex, int iEndIndex)
         {
-            string customDecSeparator = CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+            string customDecSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             // The end index is inclusive.
             for (; iStartIndex <= iEndIndex; iStartIndex++)
             {

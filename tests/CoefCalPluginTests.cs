@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using CoefCalPlugin;
 using Xunit;
@@ -81,6 +82,21 @@ namespace Calibrators.Tests
             Assert.Equal(100.0, coefs.R0, 6);
             Assert.Equal(3.9083e-3, coefs.A, 9);
             Assert.Equal(-5.775e-7, coefs.B, 11);
+        }
+
+        [Fact]
+        public void CalcCoefsOnAThermocoupleProbeFailsAndLeavesTheFile()
+        {
+            string path = ProbeWithReadings(2, 0, 300.0 / 19);
+            string before = File.ReadAllText(path);
+            Assert.False(m_Plugin.CalcCoefs(path, false));
+            Assert.Equal(before, File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void RetDataMarshalsItsTenValueBlocks()
+        {
+            Assert.Equal(1 + 5 * 10 * sizeof(double), Marshal.SizeOf(typeof(RetData)));
         }
 
         [Fact]

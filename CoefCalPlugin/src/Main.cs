@@ -322,11 +322,12 @@ namespace CoefCalPlugin
             //now check for each supportet coef-type  which coef-type
             if(Enum.IsDefined(typeof(CoefTypeEnum), this.Resultobj.CoefType))
             {
+                // Only ITS-90 and CvD have a fit here. Thermo and DLC would copy whatever values
+                // CoefResultsdata already holds, so they return false and leave the file as it was.
+                if (this.Resultobj.CoefType >= (int)CoefTypeEnum.Thermo) return false;
                 switch(this.Resultobj.CoefType)
                 {
                     case (int)CoefTypeEnum.RTD_ITS90:
-                        // ITS-90 and CvD run a fit here; Thermo and DLC copy whatever values
-                        // CoefResultsdata already holds.
                         if (!m_CalcCoefObj.Run_SystemCalcCoefs_ITS90()) return false;
 
                         this.Resultobj.Coefs.CoefCalc_Data.rtpw = m_CalcCoefObj.CoefResultsdata.CoefCalc_Data.rtpw;

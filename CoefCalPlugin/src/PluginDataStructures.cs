@@ -81,10 +81,10 @@ namespace CoefCalPlugin
     public struct RetData
     {
         public byte steps;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public List<double> True;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public List<double> Temp;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public List<double> mVOhm;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public List<double> CalcTemp;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public List<double> Curfit;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public double[] True;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public double[] Temp;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public double[] mVOhm;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public double[] CalcTemp;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=10)] public double[] Curfit;
 	}
 }

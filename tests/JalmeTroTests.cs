@@ -158,6 +158,11 @@ namespace Calibrators.Tests
                 Assert.Equal("<GetResponse IsLoggedOn True>", ask("isloggedon?"));
                 Assert.Equal("<CallResponse LogOff>", ask("logoff"));
                 Assert.StartsWith("<Error", ask("nosuchcommand"));
+                // a broken telegram throws away what waits behind it
+                byte[] broken = Encoding.ASCII.GetBytes("Length:-1\r\n\r\nsettemperature 343.15\r\n");
+                stream.Write(broken, 0, broken.Length);
+                Thread.Sleep(300);
+                Assert.Equal("<GetResponse SETTemperature 333.15>", ask("settemperature?"));
                 // back to telegrams for the next peer
                 byte[] off = Encoding.ASCII.GetBytes("ascii-\r\n");
                 stream.Write(off, 0, off.Length);

@@ -113,6 +113,13 @@ namespace Calibrators.Tests
             Assert.True(m_Plugin.ReadSIB_ADConverterValues_105(ref sib));
             var rib = new TRIB_ADConvData();
             Assert.True(m_Plugin.ReadRIB_ADConverterValues_106(ref rib));
+            // a dump file that cannot be written does not stop the write
+            File.Delete(Path.Combine(m_Dir, "ZALMERIO_Dump.txt"));
+            Directory.CreateDirectory(Path.Combine(m_Dir, "ZALMERIO_Dump.txt"));
+            Assert.True(m_Plugin.WriteCalibCoef(new TCalCoef { CoefSelect = 2, TC2A = 1.0 }));
+            // a write that does not reach the device fails
+            m_Plugin.Close();
+            Assert.False(m_Plugin.WriteCalibCoef(new TCalCoef { CoefSelect = 1, TC1A = 2.0 }));
         }
 
         [Fact]

@@ -37,16 +37,15 @@ namespace Cyrivik.Zalmerio350.Communication
            sw = new System.IO.StreamWriter(dumppath, true);
            sw.WriteLine("JalmeTro plugin:" + Ermsg);
             sw.Close();
-          } catch (System.IO.IOException ex)
+          } catch (System.Exception ex)
           {
-              // If the file cannot be written, the error goes to the Windows event log, using the
-              // dump path as the source name.
+            if(sw != null) sw.Close();
+              // If the file cannot be written, the error goes to the Windows event log with the
+              // built-in Application source.
               System.Diagnostics.EventLog el = new System.Diagnostics.EventLog();
-              el.Source = dumppath;
+              el.Source = "Application";
             el.WriteEntry(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
               System.Diagnostics.Debug.Assert(false, ex.Message);
-
-            if(sw != null) sw.Close();
           }
     }
 
@@ -490,6 +489,7 @@ DumpException("[ZalmerioCom Logon_1] move data to info struct and exit");
     }//switch
    } catch(Exception ex){
    DumpException("[WriteCalibCoef] Exception raised: " + ex.ToString() + "\r\n" + ex.StackTrace + "\r\n" + (ex.InnerException != null ? ex.InnerException.Message : ""));
+   return false;
    }
      return true;
     }

@@ -80,8 +80,8 @@ namespace Cyrivik.Zalmerio350.Communication.Transport
 
         public long Length
         {
-            // NetworkStream does not support Length and throws NotSupportedException.
-            get { return m_NetworkStream.Length; }
+            // The bytes waiting on the socket: NetworkStream does not support Length.
+            get { return (m_Socket ?? m_TcpClient.Client).Available; }
         }
 
         public override string ToString()

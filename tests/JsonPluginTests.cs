@@ -297,6 +297,13 @@ namespace Calibrators.Tests
         }
 
         [Fact]
+        public void APlugInPortThatDoesNotOpenGivesFalseWhereTheDumpFileCannotBeWritten()
+        {
+            Directory.CreateDirectory(Path.Combine(m_Dir, "ZALMERIO_Dump.txt"));
+            Assert.False(new JSONInterfaceClient().SwitchChannelOnPlugin(6, 99));
+        }
+
+        [Fact]
         public void SerialPortListEndsInItsCatchWhereWmiIsMissing()
         {
             // both variants ask WMI whether a USB device is connected, which Mono does not implement

@@ -3391,14 +3391,15 @@ namespace JSONPluginModule
                 sw.WriteLine("JalmeTro plugin:" + Ermsg);
                 sw.Close();
             }
-            catch (IOException ex)
+            catch (Exception ex)
             {
-                EventLog FileErrorLog = new EventLog();
-                FileErrorLog.Source = DumpPath;
-                FileErrorLog.WriteEntry(ex.InnerException != null ? ex.InnerException?.Message : ex.Message);
-                Debug.Assert(false, ex.Message);
                 if (sw != null)
                     sw.Close();
+                // The built-in Application source needs no registration.
+                EventLog FileErrorLog = new EventLog();
+                FileErrorLog.Source = "Application";
+                FileErrorLog.WriteEntry(ex.InnerException != null ? ex.InnerException?.Message : ex.Message);
+                Debug.Assert(false, ex.Message);
             }
         }
 

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Calibrators.Tests
 {
-    /// <summary>A pseudo-terminal pair made by socat: the plug-in opens Dir/host, a device Dir/device.</summary>
+    /// <summary>A pseudo-terminal pair made by socat in dir: the plug-in opens dir/host, a device dir/device.</summary>
     public sealed class PtyPair : IDisposable
     {
         private readonly Process m_Socat;
